@@ -1,0 +1,53 @@
+using QuataNo.Models.BidOpenModel;
+using QuataNo.Services;
+using QuataNo.Views.NewTradeInfoPage;
+using Newtonsoft.Json;
+using System;
+using QuataNo.InterFace;
+using Xamarin.Forms;
+
+namespace QuataNo
+{
+    public  class NotificationService
+    {
+        public static void SendNotification(string title, string message, string data,NavigateEventHandler navigateEventHandler=null)
+        {
+            // Any failure here, such as no registered INotificationManager, is swallowed; the
+            // caller gets no error.
+            try
+            {
+                    INotificationManager notificationManager = DependencyService.Get<INotificationManager>();
+                    // The handler parses the data captured from this call rather than anything
+                    // from the received event.
+                    notificationManager.NotificationReceived += (sender, eventArgs) =>
+                    {
+                        Messages messages = JsonConvert.DeserializeObject<Messages>(data);
+                        var notificationEventArgs = (NotificationEventArgs)eventArgs;
+                        // Only bid-evaluation notices navigate; every notification still gets a
+                        // toast.
+                        if (messages.MessageTitle.Contains("评标公告"))
+                        {
+                            navigateEventHandler?.Invoke(messages);
+                        }
+                        ShowNotification(notificationEventArgs);
+                        return;
+                    };
+                    notificationManager.SendNotification(title, message, data);
+            }
+            catch (Exception)
+            {
+
+            }
+
+        }
+        static void ShowNotification(NotificationEventArgs ne)
+        {
+            Device.BeginInvokeOnMainThread(() =>
+            {
+                DependencyService.Get<IToast>().LongAlert(ne.Message);
+            });
+
+
+        }
+    }
+}

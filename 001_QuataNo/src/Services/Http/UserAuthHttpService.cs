@@ -1,0 +1,30 @@
+using QuataNo.CommonUtils;
+using QuataNo.Models.HttpModel;
+using Newtonsoft.Json;
+using System;
+using System.Threading.Tasks;
+
+namespace QuataNo.Services.Http
+{
+    public class UserAuthHttpService :HttpService
+    {
+
+        public async Task<WyApiResult> Audit(dynamic param)
+        {
+            
+            var wyApiResult = new WyApiResult();
+
+            try
+            {
+                string url = ConstValue.API_URL;
+                var t = this.PostAsync(url, param);
+                var t1 = await t;
+                wyApiResult = JsonConvert.DeserializeObject<WyApiResult>(t1);
+            }
+            catch (Exception e)
+            {
+            }
+            return wyApiResult;
+        }
+    }
+}

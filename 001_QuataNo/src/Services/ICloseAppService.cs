@@ -1,0 +1,10 @@
+namespace QuataNo.Services
+{
+    /// <summary>
+    /// Lets shared code ask for the app to be closed.
+    /// </summary>
+    public interface ICloseAppService
+    {
+        void CloseApp();
+    }
+}

@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+using QuataNo.Data;
+using QuataNo.Models.Entity;
+using QuataNo.Services.Local;
+
+namespace QuataNo.Services
+{
+    public class UserSettingService
+    {
+        /// <summary>
+        /// Settings use the generic DAO directly, with no user filtering of their own.
+        /// </summary>
+        private BaseDAO<UserSettingEntity> dto = new BaseDAO<UserSettingEntity>();
+
+        public void Save(UserSettingEntity userInfo)
+        {
+            dto.Save(userInfo);
+        }
+
+        public UserSettingEntity Get(string id)
+        {
+            return dto.Get(id);
+        }
+
+        public IList<UserSettingEntity> GetList()
+        {
+            return dto.GetList();
+        }
+
+        /// <summary>
+        /// Clears every settings record for all users.
+        /// </summary>
+        public void DeleteAll()
+        {
+            dto.DeleteAll();
+        }
+
+    }
+}

@@ -1,0 +1,14 @@
+using QuataNo.Views.NewApp.NewAppModel;
+using QuataNo.Utils;
+using QuataNo.Services;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using QuataNo.Utils.Configs;
+
+namespace QuataNo.Views.NewApp
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class NewSignManagePage : ContentPage
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using QuataNo.Common;
+using QuataNo.Models;
+using QuataNo.Services;
+using QuataNo.View;
+using Newtonsoft.Json;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace QuataNo.Views.NewApp
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class NewSignManagePage : ContentPage
+    {
+    }
+}

@@ -1,0 +1,40 @@
+using Android.Content;
+using Android.Webkit;
+using QuataNo.Droid.Renderer;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+
+[assembly: ExportRenderer(typeof(QuataNo.Views.Share.PayWebView), typeof(PayWebRenderer))]
+namespace QuataNo.Droid.Renderer
+{
+    public class PayWebRenderer : WebViewRenderer
+    {
+        private Context _context;
+        public PayWebRenderer(Context context) : base(context)
+        {
+            _context = context;
+        }
+
+        protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.WebView> e)
+        {
+            base.OnElementChanged(e);
+
+            // A native WebView is built here only when the base created none. Only then do the
+            // custom client and the JavaScript setting apply.
+            if (Control == null)
+            {
+                var webView = new Android.Webkit.WebView(_context);
+                // This client hands payment-app URL schemes to other apps instead of loading them
+                // in the page.
+                webView.SetWebViewClient(new WebViewClient(_context));
+
+                webView.Settings.JavaScriptEnabled = true;
+
+                SetNativeControl(webView);
+            }
+
+
+
+        }
+    }
+}

@@ -1,0 +1,50 @@
+using Android.Content;
+using Android.Net;
+using Android.Webkit;
+using System;
+using Xamarin.Forms;
+
+namespace QuataNo.Droid.Renderer
+{
+    /// <summary>
+    /// Shares its name with the platform class it extends, so the base type must be written fully
+    /// qualified.
+    /// </summary>
+    public class WebViewClient : Android.Webkit.WebViewClient
+    {
+        private Context _context;
+        public WebViewClient(Context context)
+        {
+            _context = context;
+        }
+
+        [Obsolete]
+        public override bool ShouldOverrideUrlLoading(Android.Webkit.WebView view, string url)
+        {
+            //1, 微信以及支付宝的协议
+
+            if (url.StartsWith("weixin") || url.StartsWith("alipay") || url.StartsWith("alipays"))
+
+            {
+
+                // 表示要跳转到微信客户端
+
+                Intent intent = new Intent();
+
+                intent.SetAction(Intent.ActionView);
+
+                // The URL is opened by its scheme. The "alipays" prefix is already matched by
+                // "alipay".
+                intent.SetData(Android.Net.Uri.Parse(url));
+
+                _context.StartActivity(intent);
+
+                // Returning true tells the WebView not to load the URL itself.
+                return true;
+
+            }
+
+            return base.ShouldOverrideUrlLoading(view, url);
+        }
+    }
+}
