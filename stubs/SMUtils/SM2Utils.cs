@@ -24,6 +24,9 @@ namespace SMUtils
 
         public static string Encrypt(string plainText)
         {
+            // An empty body (GetLastVersion posts one) has nothing to encipher and stays empty.
+            if (string.IsNullOrEmpty(plainText))
+                return "";
             var engine = new SM2Engine(SM2Engine.Mode.C1C3C2);
             engine.Init(true, new ParametersWithRandom(Keys.Value.Public, new SecureRandom()));
             byte[] data = Encoding.UTF8.GetBytes(plainText);
@@ -32,6 +35,8 @@ namespace SMUtils
 
         public static string Decrypt(string cipherText)
         {
+            if (string.IsNullOrEmpty(cipherText))
+                return "";
             var engine = new SM2Engine(SM2Engine.Mode.C1C3C2);
             engine.Init(false, Keys.Value.Private);
             byte[] data = Hex.Decode(cipherText);
