@@ -60,7 +60,7 @@ namespace QuataNo.Droid.Renderer
                 SystemUiFlags uiFlags = SystemUiFlags.LightStatusBar;
                 // The assignment replaces every other system UI flag on the decor view, not just
                 // the light-bar bit.
-                activity.Window.DecorView.SystemUiVisibility = uiFlags;
+                activity.Window.DecorView.SystemUiVisibility = (StatusBarVisibility)uiFlags;
             }
         }
 
@@ -79,7 +79,7 @@ namespace QuataNo.Droid.Renderer
                 // LayoutFullscreen clears LightStatusBar, which gives light icons. It also lets
                 // content draw under the status bar.
                 SystemUiFlags uiFlags = SystemUiFlags.LayoutFullscreen;
-                activity.Window.DecorView.SystemUiVisibility = uiFlags;
+                activity.Window.DecorView.SystemUiVisibility = (StatusBarVisibility)uiFlags;
             }
         }
 

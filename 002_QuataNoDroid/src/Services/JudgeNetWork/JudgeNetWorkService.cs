@@ -2,6 +2,7 @@ using Android.Net;
 using System;
 using Xamarin.Forms;
 
+[assembly: Dependency(typeof(QuataNo.Droid.Services.JudgeNetWork.JudgeNetWorkService))]
 namespace QuataNo.Droid.Services.JudgeNetWork
 {
     /// <summary>
