@@ -42,6 +42,12 @@ namespace QuataNo
         }
 
         public List<CertUserEntity> CertUserNtts { get; set; } = new List<CertUserEntity>();
+
+        /// <summary>
+        /// 当前开标项目
+        /// </summary>
+        public TradeInfoEntity KBProjectEntity { get; set; }
+
         BaseDAO<AppEntity> dao = new BaseDAO<AppEntity>();
         public static string DefaultImageId = "default_image";
         public static string ImageIdToSave = null;

@@ -1,5 +1,4 @@
 using QuataNo.ViewModels;
-using QuataNo.ViewModels.NewApp;
 using QuataNo.Views;
 using QuataNo.Views.MobileCA;
 using QuataNo.Views.NewApp;
@@ -12,6 +11,10 @@ namespace QuataNo
     public partial class AppShell : Shell
     {
         bool _isLogin;
+        static AppShell()
+        {
+            Routing.RegisterRoute("LoginPage", new LoginPageRoute());
+        }
         public AppShell()
         {
             InitializeComponent();
@@ -27,6 +30,12 @@ namespace QuataNo
         protected override async void OnAppearing()
         {
             base.OnAppearing();
+        }
+
+        // LoginPage 没有无参构造函数，路由由此创建
+        class LoginPageRoute : RouteFactory
+        {
+            public override Element GetOrCreate() => new LoginPage();
         }
     }
 }

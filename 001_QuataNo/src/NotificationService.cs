@@ -1,6 +1,6 @@
 using QuataNo.Models.BidOpenModel;
 using QuataNo.Services;
-using QuataNo.Views.NewTradeInfoPage;
+using static QuataNo.Views.NewTradeInfoPage;
 using Newtonsoft.Json;
 using System;
 using QuataNo.InterFace;

@@ -3,7 +3,6 @@ using QuataNo.Models;
 using QuataNo.Models.Entity;
 using QuataNo.Models.HttpModel;
 using QuataNo.Services.Http;
-using QuataNo.Services.Local;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using QuataNo.Data;
 using QuataNo.Models.Entity;
-using QuataNo.Services.Local;
 
 namespace QuataNo.Services
 {

@@ -1,7 +1,6 @@
 using QuataNo.Models.BidOpenModel;
 using QuataNo.Models.Entity;
 using QuataNo.Services;
-using QuataNo.Views.NewTradeInfoPage;
 using Syncfusion.ListView.XForms;
 using Xamarin.Forms;
 using System;

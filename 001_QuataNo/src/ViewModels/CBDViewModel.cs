@@ -1,9 +1,7 @@
-using QuataNo.Lib;
 using QuataNo.Models;
 using QuataNo.Models.BidOpenModel;
 using QuataNo.Models.HttpModel;
 using QuataNo.Services;
-using QuataNo.Utils;
 using Newtonsoft.Json;
 using System.Collections.ObjectModel;
 

@@ -1,8 +1,5 @@
 using QuataNo.Models.BidOpenModel;
 using QuataNo.Services;
-using QuataNo.UserControls.BIdUserCtrl;
-using QuataNo.Utils;
-using QuataNo.ViewModels.Service;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

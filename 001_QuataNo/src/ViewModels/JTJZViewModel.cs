@@ -1,5 +1,4 @@
 using QuataNo.Models.BidOpenModel;
-using QuataNo.Utils;
 using Syncfusion.TreeView.Engine;
 using System.Collections.ObjectModel;
 using Xamarin.Forms;

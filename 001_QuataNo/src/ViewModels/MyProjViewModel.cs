@@ -1,4 +1,3 @@
-using QuataNo.CustomDelegate;
 using QuataNo.Models.BidOpenModel;
 using QuataNo.Models.DataModel;
 using QuataNo.Services.Http;

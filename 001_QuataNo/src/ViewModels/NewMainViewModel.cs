@@ -1,4 +1,3 @@
-using QuataNo.Lib;
 using System;
 using System.Windows.Input;
 using Xamarin.Forms;

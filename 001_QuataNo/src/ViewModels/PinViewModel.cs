@@ -1,4 +1,3 @@
-using QuataNo.CustomDelegate;
 using Xamarin.Forms;
 
 namespace QuataNo.ViewModels

@@ -1,4 +1,3 @@
-using QuataNo.DependencyServices;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

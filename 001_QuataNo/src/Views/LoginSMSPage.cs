@@ -15,7 +15,6 @@ using QuataNo.Models.HttpModel;
 using QuataNo.Services;
 using QuataNo.Services.JudgeNetWork;
 using QuataNo.CommonUtils;
-using QuataNo.Resx;
 using System.Threading.Tasks;
 using System.Text.RegularExpressions;
 

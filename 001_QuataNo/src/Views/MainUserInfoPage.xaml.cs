@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using QuataNo.Renderers;
 using QuataNo.Services;
-using Rg.Plugins.Popup.Extensions;
 using QuataNo.Models.Entity;
 using QuataNo.Views.NewApp;
 using Syncfusion.XForms.PopupLayout;

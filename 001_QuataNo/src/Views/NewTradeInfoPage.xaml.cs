@@ -12,8 +12,6 @@ using System.Net.Http.Headers;
 using Plugin.Media;
 using Plugin.Media.Abstractions;
 using Newtonsoft.Json;
-using Plugin.DeviceInfo;
-using QuataNo.Common;
 
 namespace QuataNo.Views
 {
@@ -48,6 +46,7 @@ namespace QuataNo.Views
             await Navigation.PopAsync();//返回上一页
         }
         public delegate void NavigateEventHandler(object sender);
+        public static bool isAuchOk;
         private void comboBox_SelectionChanged(object sender, Syncfusion.XForms.ComboBox.SelectionChangedEventArgs e)
         {
             popupLayout.IsOpen = true;

@@ -1,17 +1,14 @@
 using System;
 using System.Collections.Generic;
-using MediaManager;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using QuataNo.Models;
 using QuataNo.Models.HttpModel;
 using QuataNo.Services;
 using System.Threading.Tasks;
-using QuataNo.Models.ViewModel;
 using Rg.Plugins.Popup.Pages;
 using Newtonsoft.Json;
 using QuataNo.Models.BidOpenModel;
-using Syncfusion.ListView.XForms;
 
 namespace QuataNo.Views
 {

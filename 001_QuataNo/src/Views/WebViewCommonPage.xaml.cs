@@ -4,9 +4,7 @@ using QuataNo.Models.BidOpenModel;
 using QuataNo.Models.HttpModel;
 using QuataNo.Models.Model;
 using QuataNo.Services;
-using QuataNo.Utils;
 using Newtonsoft.Json;
-using Rg.Plugins.Popup.Extensions;
 using System;
 using System.IO;
 using System.Net;
@@ -205,11 +203,11 @@ namespace QuataNo.Views
 						{
 							DependencyService.Get<IToast>().LongAlert("服务器更新失败");
 						}
-						service.SendUserMessageNoAsync(new MessageInput { UserGuid = _appuserkey, Text = "实名认证成功", MessageTitle = "实名认证结果", MessageType = MessageType.实名认证结果 }); ;
+						service.SendUserMessageNoAsync(new MessageInput { UserGuid = _appuserkey, Text = "实名认证成功", MessageTitle = "实名认证结果", MessageType = (int)MessageType.实名认证结果 }); ;
 					}
 					else if (code == "999999")
 					{
-						service.SendUserMessageNoAsync(new MessageInput { UserGuid = _appuserkey, Text = "实名认证失败", MessageTitle = "实名认证结果", MessageType = MessageType.实名认证结果 }); ;
+						service.SendUserMessageNoAsync(new MessageInput { UserGuid = _appuserkey, Text = "实名认证失败", MessageTitle = "实名认证结果", MessageType = (int)MessageType.实名认证结果 }); ;
 					}
 				}
 			}

@@ -29,6 +29,7 @@ namespace Launcher
         static string pickingWhat;
         static readonly SemaphoreSlim next = new SemaphoreSlim(0);
         static bool quit;
+        static Android.App.Activity activity;
 
         public static void Say(string text)
         {
@@ -60,7 +61,7 @@ namespace Launcher
             CertSdk.SdkLibrary.Load();
             loop.Post(_ =>
             {
-                var activity = new QuataNo.Droid.MainActivity();
+                activity = new QuataNo.Droid.MainActivity();
                 typeof(Android.App.Activity).GetMethod("OnCreate", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(activity, new object[] { null });
             }, null);
@@ -216,6 +217,13 @@ namespace Launcher
                 if (!quit)
                 {
                     loop.Settle();
+                }
+                // A finished activity is the app closing itself (IVersionManager.CloseApp).
+                if (activity.IsFinishing && !quit)
+                {
+                    Say("[app closed]");
+                    quit = true;
+                    show = false;
                 }
                 if (show)
                 {

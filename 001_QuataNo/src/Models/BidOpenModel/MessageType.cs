@@ -12,6 +12,11 @@ namespace QuataNo.Models.BidOpenModel
         多轮报价结束 = 61,
         用户消息 = 30,
         证书消息 = 40,
-        系统消息 = 50
+        系统消息 = 50,
+        公告 = 70,
+        实名认证结果 = 用户消息,
+        Person = 用户消息,
+        Decrypt = 证书消息,
+        System = 系统消息
     }
 }

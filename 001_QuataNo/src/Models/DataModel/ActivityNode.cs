@@ -308,7 +308,7 @@ namespace QuataNo.Models.DataModel
     {
         public bool Result { get; set; }
 
-        public ObservableCollection<PeriodNode> data { get; set; }
+        public List<PeriodNode> data { get; set; }
     }
 
     /// <summary>

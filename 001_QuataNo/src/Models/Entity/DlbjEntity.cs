@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using QuataNo.Core;
 using QuataNo.Models.BidOpenModel;
 using QuataNo.Views;
 

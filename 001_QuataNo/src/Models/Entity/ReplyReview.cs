@@ -1,4 +1,3 @@
-using QuataNo.Core;
 using QuataNo.Models.BidOpenModel;
 using QuataNo.CommonUtils;
 using System;

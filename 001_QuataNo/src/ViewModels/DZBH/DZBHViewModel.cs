@@ -1,4 +1,3 @@
-using QuataNo.Common;
 using QuataNo.Models;
 using QuataNo.Models.Entity;
 using QuataNo.Models.HttpModel;

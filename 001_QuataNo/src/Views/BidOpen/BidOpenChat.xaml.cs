@@ -2,7 +2,6 @@ using QuataNo.Models.BidOpenModel;
 using QuataNo.Models.Entity;
 using QuataNo.Models.HttpModel;
 using QuataNo.ViewModels;
-using Rg.Plugins.Popup.Extensions;
 using System;
 using Xamarin.Essentials;
 using Xamarin.Forms;

@@ -1,7 +1,5 @@
-using QuataNo.Helpers;
 using Plugin.Permissions;
 using Plugin.Permissions.Abstractions;
-using Rg.Plugins.Popup.Extensions;
 using System.IO;
 using Xamarin.Essentials;
 using Xamarin.Forms;
@@ -17,7 +15,6 @@ using Path = System.IO.Path;
 
 namespace QuataNo.Views.BidOpen
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class BidOpenYY_CG : ContentPage
     {
         public BidOpenYY_CG()

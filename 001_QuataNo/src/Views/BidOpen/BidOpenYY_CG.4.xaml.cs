@@ -1,5 +1,4 @@
 using QuataNo.Models;
-using QuataNo.Service;
 using Syncfusion.XForms.PopupLayout;
 using Xamarin.Essentials;
 using Xamarin.Forms;
@@ -8,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuataNo.Views.BidOpen
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class BidOpenYY_CG : ContentPage
     {
         private DataTemplate LoadIndicatorTemplate()
@@ -30,7 +28,7 @@ namespace QuataNo.Views.BidOpen
                 // it.
                 var nameScope = new NameScope();
                 NameScope.SetNameScope(indicatorView, nameScope);
-                nameScope.RegisterName("indicatorView", indicatorView);
+                ((INameScope)nameScope).RegisterName("indicatorView", indicatorView);
                 // StyleId is only set when still unassigned, so a value already present is kept.
                 if (indicatorView.StyleId == null)
                 {

@@ -1,15 +1,10 @@
 using System;
-using QuataNo.Helper;
 using QuataNo.Models;
 using QuataNo.Models.BidOpenModel;
-using QuataNo.Models.ComDictionaryModel;
 using QuataNo.Models.Entity;
 using QuataNo.Models.HttpModel;
 using QuataNo.Renderers;
 using QuataNo.Services;
-using QuataNo.Services.Navigation;
-using QuataNo.Services.Storage;
-using QuataNo.Views.BidOpen.AncmentHTML;
 using Newtonsoft.Json;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;

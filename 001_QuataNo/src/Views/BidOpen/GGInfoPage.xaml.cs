@@ -1,5 +1,4 @@
 using System;
-using QuataNo.Global;
 using QuataNo.Models.BidOpenModel;
 using QuataNo.Models.Entity;
 using QuataNo.Models.HttpModel;
@@ -53,7 +52,7 @@ namespace QuataNo.Views.BidOpen
             var json = _service.GetUserMessage(new MessageInputPage()
             {
                 UserGuid = lginfo.UserGuid,
-                MessageType = (int)MassageType.公告,
+                MessageType = (int)MessageType.公告,
                 Pguid = _item.KeyGuid.ToString(),
                 PageIndex = 1,
                 PageSize = 1000

@@ -7,6 +7,8 @@ namespace QuataNo.Views.BidOpen
     {
         private sealed partial class nk
         {
+            internal object[] parentValues;
+
             /// <summary>
             /// Each index i reads element i of the bound RowIndex, HeaderShow, HeaderValueShow and
             /// HeaderVisible lists, so every list needs at least fifteen entries.

@@ -1,4 +1,3 @@
-using QuataNo.Helper;
 using QuataNo.Models;
 using QuataNo.Models.BidOpenModel;
 using QuataNo.Models.Entity;
@@ -26,6 +25,7 @@ namespace QuataNo.Views.BidOpen
         public NewCBInfoPage(BidOpenAPIDTO input, BidOpenModel bmodel, TradeInfoEntity item)
         {
             InitializeComponent();
+            ControlTemplate = new ControlTemplate(CreateTitleTemplateContent);
             _bidOpenNtt = bmodel;
             _bidOpenDto = input;
             _tradeNtt = item;

@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuataNo.Views.BidOpen
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class NewConfirmPage : ContentPage
     {
         /// <summary>
@@ -224,6 +223,27 @@ namespace QuataNo.Views.BidOpen
 
             rootStack.Children.Add(mainGrid);
             this.Content = rootStack;
+        }
+
+        private sealed class PageTemplateLoader
+        {
+            internal object[] parentValues;
+            internal NewConfirmPage root;
+            internal object LoadDataTemplate() => root.CreateTitleTemplateContent();
+        }
+
+        private sealed class CorpItemTemplateLoader
+        {
+            internal object[] parentValues;
+            internal NewConfirmPage root;
+            internal object LoadDataTemplate() => new HeaderRowsTemplate(root).LoadDataTemplate();
+        }
+
+        private sealed class CorpGroupHeaderTemplateLoader
+        {
+            internal object[] parentValues;
+            internal NewConfirmPage root;
+            internal object LoadDataTemplate() => root.CreateNameItemTemplate().CreateContent();
         }
     }
 }

@@ -2,37 +2,14 @@ using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Essentials;
-using QuataNo.Common;
-using QuataNo.Service;
 using QuataNo.Renderers;
 using Syncfusion.DataSource;
 using Syncfusion.XForms.Buttons;
-using Syncfusion.XForms.ListView;
-using QuataNo.Views.BidOpen.Data;
-using QuataNo.Views.Show;
 using Syncfusion.XForms.PopupLayout;
 namespace QuataNo.Views.BidOpen
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class NewConfirmPage : ContentPage
     {
-        public NewConfirmPage()
-        {
-            InitializeComponent();
-        }
-
-        void OnBackButtonClicked(object sender, EventArgs e)
-        {
-            try
-            {
-               // PopAsync is not awaited, so the catch only sees exceptions thrown before the
-               // returned task starts.
-               this.Navigation.PopAsync();
-            }
-            catch (Exception ex)
-            {
-            }
-        }
         protected override void OnSizeAllocated(double width, double height)
         {
             base.OnSizeAllocated(width, height);

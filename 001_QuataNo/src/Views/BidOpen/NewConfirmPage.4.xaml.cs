@@ -5,14 +5,8 @@ using Newtonsoft.Json;
 
 namespace QuataNo.Views.BidOpen
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class NewConfirmPage : ContentPage
     {
-        public NewConfirmPage()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Builds the grid of caption and value pairs in code. Every label's row, text and
         /// visibility come from bindings, so the grid shows nothing useful until a binding context

@@ -3,14 +3,11 @@ namespace QuataNo.Views.BidOpen
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
     using System;
-    using ZXing.Net.Mobile.Forms;
-    using Plugin.DeviceInfo;
     using Syncfusion.XForms.ComboBox;
     using Syncfusion.XForms.Border;
     
     
     [global::Xamarin.Forms.Xaml.XamlFilePathAttribute("Views\\BidOpen\\NewConfirmPage.xaml")]
-    [global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     public partial class NewConfirmPage : global::Xamarin.Forms.ContentPage
     {
         private DataTemplate CreateNameItemTemplate()

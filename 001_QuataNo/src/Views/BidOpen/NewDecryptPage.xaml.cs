@@ -1,4 +1,3 @@
-using QuataNo.Helpers;
 using QuataNo.Models.BidOpenModel;
 using QuataNo.Models.Entity;
 using QuataNo.Models.HttpModel;

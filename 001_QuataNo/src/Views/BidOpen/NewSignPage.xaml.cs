@@ -1,4 +1,3 @@
-using QuataNo.DataBase;
 using QuataNo.Models;
 using QuataNo.Models.BidOpenModel;
 using QuataNo.Models.Entity;
@@ -15,13 +14,8 @@ using Syncfusion.XForms.TextInputLayout;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using SimpleToast;
-using QuataNo.ViewModels.BidOpenViewModel;
-using Plugin.DeviceInfo;
 using System.Timers;
 using Newtonsoft.Json;
-using QuataNo.Views.Tab;
-using QuataNo.Views.Mine;
 
 namespace QuataNo.Views.BidOpen
 {

@@ -1,10 +1,6 @@
-using QuataNo.Helpers;
-using QuataNo.Model;
 using QuataNo.Renderers;
 using QuataNo.Services;
 using QuataNo.ViewModels;
-using QuataNo.Views.Personal;
-using MediaManager;
 using Newtonsoft.Json;
 
 using Newtonsoft.Json.Linq;
@@ -18,11 +14,9 @@ using Syncfusion.XForms.Border;
 using Syncfusion.XForms.Buttons;
 using Syncfusion.XForms.PopupLayout;
 using System.Security.Cryptography.X509Certificates;
-using Syncfusion.GeneratePdf;
 
 namespace QuataNo.Views.MobileCA
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CertInfoPage : ContentPage
 
     {
@@ -85,7 +79,7 @@ namespace QuataNo.Views.MobileCA
             gridCardBody.Setters.Add(new Setter { Property = View.MarginProperty, Value = new Thickness(0, 10, 0, 0) });
             Resources.Add("gridCardBody", gridCardBody);
 
-            ControlTemplate = new ControlTemplate(CreatePageTemplate);
+            ControlTemplate = CreatePageTemplate();
 
             CustomShadowFrame CardFrame(View content)
             {
@@ -239,175 +233,6 @@ namespace QuataNo.Views.MobileCA
             };
         }
 
-
-        private void CertBtnClieked(object sender, EventArgs e)
-        {
-            DownloadCertToLocal();
-        }
-
-        private async void DownloadCertToLocal()
-        {
-            
-            try
-            {
-                CertIssueModel.CertInfo certInfo = (CertIssueModel.CertInfo)BindingContext;
-                X509Certificate2 theCert = new X509Certificate2(Convert.FromBase64String(DeviceOprHelper.GetCertInfo().data.cert));
-                X509Certificate2 theCaCert = new X509Certificate2(Convert.FromBase64String(DeviceOprHelper.GetCertInfo().data.cacert));
-                string certFileName = certInfo.certName + ".pdf";
-
-                PdfDocument document = new PdfDocument();
-                document.PageSettings.Width = 7750;
-                document.PageSettings.Height = 4410;
-                document.PageSettings.Margins.All = 80;
-                Syncfusion.GeneratePdf.Graphics.PdfFont centerFont = new Syncfusion.GeneratePdf.Graphics.PdfStandardFont(Syncfusion.GeneratePdf.Graphics.PdfFontFamily.Helvetica, 48);
-                Syncfusion.GeneratePdf.Graphics.PdfFont contentFont = new Syncfusion.GeneratePdf.Graphics.PdfStandardFont(Syncfusion.GeneratePdf.Graphics.PdfFontFamily.Helvetica, 40);
-                PdfPage page = document.Pages.Add(); 
-
-                PdfTextElement element = new PdfTextElement("签名证书(.pfx)\n", centerFont);              
-                PdfLayoutResult result = element.Draw(page, new Syncfusion.Drawing.PointF(0, 0));
-                element = new PdfTextElement("用户名:" + CommonHelper.GetUserInfo().UserName, contentFont);
-                result = element.Draw(page, new Syncfusion.Drawing.PointF(80, result.Bounds.Bottom + 80));
-                element = new PdfTextElement("证书序列号:" + theCert.GetSerialNumberString(), contentFont);
-                result = element.Draw(page, new Syncfusion.Drawing.PointF(80, result.Bounds.Bottom + 80));
-                element = new PdfTextElement("指纹:" + theCert.Thumbprint, contentFont);
-                result = element.Draw(page, new Syncfusion.Drawing.PointF(80, result.Bounds.Bottom + 80));
-                element = new PdfTextElement("证书颁发者:" + theCaCert.GetNameInfo(X509NameType.SimpleName,false), contentFont);
-                result = element.Draw(page, new Syncfusion.Drawing.PointF(80, result.Bounds.Bottom + 80));
-                element = new PdfTextElement("生效时间:" + theCert.GetEffectiveDateString(), contentFont);
-                result = element.Draw(page, new Syncfusion.Drawing.PointF(80, result.Bounds.Bottom + 80));
-                element = new PdfTextElement("失效时间:" + theCert.GetExpirationDateString(), contentFont);
-                result = element.Draw(page, new Syncfusion.Drawing.PointF(80, result.Bounds.Bottom + 80));
-
-                MemoryStream stream = new MemoryStream();
-
-                document.Save(stream);
-                document.Close(true);
-
-                string filename = FileUrlHelper.GetPath(certFileName);
-
-                 
-                File.WriteAllText(filename, Org.BouncyCastle.Utilities.Encoders.Base64.ToBase64String(stream.ToArray()));
-
-                string replyMsg = "证书已保存至\n" + filename+"\n请到文件中查看";
-                popupLayout.PopupView.ContentTemplate = new DataTemplate(() =>
-                {
-                    var headerView = new Syncfusion.XForms.Border.SfBorder
-                    {
-                        BackgroundColor = Color.White,
-                        WidthRequest = UIConstants.CardWidth,
-                        HeightRequest = 80,
-                        Style = (Style)App.Current.Resources["SfBorderCardTitle"],
-                        Content = new Label
-                        {
-                            Text = replyMsg,
-                            Style = (Style)App.Current.Resources["LabelREplyStyle"],
-                        },
-                    };
-
-                    var footerView = new Syncfusion.XForms.Border.SfBorder
-                    {
-                        BackgroundColor = Color.White,
-                        WidthRequest = UIConstants.CardWidth,
-                        HeightRequest = 50,
-                        BorderWidth = 10,
-                        Style = (Style)App.Current.Resources["SfBorderCardTitle"],
-                        Content = new Button
-                        {
-                            Text = "关闭",
-                            BackgroundColor = Color.White,
-                            Margin = new Thickness(0, 5, 0, 10),
-                        },
-                    };
-                    footerView.GestureRecognizers.Add(new TapGestureRecognizer
-                    {
-                        Command = new Command(() =>
-                        {
-#if __ANDROID__
-                            
-                            popupLayout.IsOpen = false;
-#else
-                            CommonHelper commonHelper = new CommonHelper();
-                            commonHelper.ShowMessage(replyMsg);
-#endif
-                        })
-                    });
-
-                    var cardBodyView = new Grid
-                    {
-                        RowSpacing = 0,
-                        ColumnSpacing = 0,
-                        Padding = 0,
-                        Children =
-                        {
-                            {new Syncfusion.XForms.Border.SfBorder {
-                                BorderThickness =  new Thickness(0, 0, 0, 1),
-                                BorderColor = new Color(0.8,0.8,0.8,1),
-                                BackgroundColor = Color.Transparent,
-                                Style = (Style)App.Current.Resources["SfBorderCardTitle"],
-                                Content= new StackLayout
-                                {
-                                    Orientation = StackOrientation.Horizontal,
-                                    Children =
-                                    {
-                                        new Label
-                                        {
-                                            Text="操作完成",
-                                            Style = (Style)App.Current.Resources["labelReplyCardTitle"],
-                                        }
-                                    },
-                                }
-                            },0,0}
-                        }
-
-                    };
-
-                    var customFrame = new CustomShadowFrame
-                    {
-                        Margin = new Thickness(15, 2, 15, 2),
-                        Padding = new Thickness(0),
-                        BackgroundColor = (Color)Application.Current.Resources["Gray-White"],
-                        BorderColor = (Color)Application.Current.Resources["Gray-White"],
-                        BorderWidth = 0,
-                        CornerRadius = 10,
-                        HasShadow = true,
-                        HorizontalOptions = LayoutOptions.FillAndExpand,
-                        VerticalOptions = LayoutOptions.FillAndExpand,
-                        Content = new Grid
-                        {
-                            RowSpacing = 0,
-                            ColumnSpacing = 0,
-                            Padding = new Thickness(20, 10),
-                            RowDefinitions =
-                            {
-                                new RowDefinition { Height = GridLength.Auto},
-                                new RowDefinition { Height = GridLength.Auto},
-                                new RowDefinition { Height = new GridLength(1, GridUnitType.Star)},
-                            },
-                            Children =
-                            {
-                                {headerView,0,0},
-                                {cardBodyView,0,1},
-                                {footerView,0,2},
-
-                            }
-
-                        }
-                    };
-
-                    return customFrame;
-
-                });
-
-                popupLayout.PopupView.ShowHeader = false;
-                popupLayout.IsOpen = true;
-            }
-            catch (Exception e)
-            {
-                Console.WriteLine($"报错信息：{e.ToString()}");
-            }
-        }
-
-
-
+        private object CreatePopupContent() => CreateBusyIndicatorTemplate().CreateContent();
     }
 }

@@ -7,27 +7,8 @@ using Xamarin.Forms.Xaml;
 
 namespace QuataNo.Views.MobileCA
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CertInfoPage : ContentPage
     {
-        public CertInfoPage()
-        {
-            InitializeComponent();
-        }
-
-        private void OnBackButtonClicked(object sender, EventArgs e)
-        {
-            // The page is expected to have been pushed modally; popping is not awaited.
-            Navigation.PopModalAsync();
-        }
-
-        private async void AlertBtnClieked(object sender, EventArgs e)
-        {
-            // Opening the popup is the only action; the busy indicator comes from the popup's own
-            // template.
-            popupLayout.IsOpen = true;
-        }
-
         private object FindResource(string key)
         {
             if (Resources != null && Resources.TryGetValue(key, out var value))

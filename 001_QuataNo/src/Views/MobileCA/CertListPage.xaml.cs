@@ -1,15 +1,12 @@
-using QuataNo.Helpers;
 using QuataNo.Models.Entity;
 using QuataNo.Services;
 using QuataNo.ViewModels;
-using QuataNo.Views.CommonWebView;
 using Newtonsoft.Json;
 using Syncfusion.ListView.XForms;
 using Syncfusion.XForms.Buttons;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TencentCloud.Scf.V20180416.Models;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

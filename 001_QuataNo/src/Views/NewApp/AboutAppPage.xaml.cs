@@ -1,8 +1,6 @@
 using System;
 using QuataNo.Models.HttpModel;
-using QuataNo.Models.MsgBase;
 using QuataNo.Services;
-using MediaManager.Video;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

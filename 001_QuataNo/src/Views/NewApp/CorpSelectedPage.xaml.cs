@@ -1,7 +1,6 @@
 using QuataNo.Models.Entity;
 using QuataNo.Models.HttpModel;
 using QuataNo.Services;
-using MediaManager.Player;
 using Newtonsoft.Json;
 using Plugin.Media;
 using Plugin.Media.Abstractions;
@@ -68,7 +67,7 @@ namespace QuataNo.Views.NewApp
             // the security key ID is empty; otherwise the stored IDs are kept.
             if ((string.IsNullOrEmpty(_lgNtt.UserGuid) && _cuNtt != null) || string.IsNullOrEmpty(_lgNtt.DogId))//当统一身份证ID为空并且证书对象不为空时，或加密锁ID为空时，需绑定。
             {
-                ApiRsltModel rslt = new LoginHttpService().GGZYUserEntity(new am<string, string>(certUserID, certUserID));
+                ApiRsltModel rslt = new LoginHttpService().GGZYUserEntity(new { AppUserKey = certUserID, UserAccount = certUserID });
                 if (rslt.Result)
                 {
                     //登录 ggzy 人员信息。

@@ -2,7 +2,6 @@ using QuataNo.Models.DataModel;
 using QuataNo.Models.Entity;
 using QuataNo.Services;
 using QuataNo.Services.Http;
-using Rg.Plugins.Popup.Extensions;
 using System;
 using System.Collections.ObjectModel;
 using Xamarin.Forms;

@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using QuataNo.Models;
 using QuataNo.Services;
-using QuataNo.Utils;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using ZXing.Net.Mobile.Forms;
 using QuataNo.Models.BidOpenModel;
 using QuataNo.Models.Entity;
-using QuataNo.Models.Response;
 
 namespace QuataNo.Views.NewApp
 {

@@ -19,7 +19,7 @@ namespace QuataNo.Views.NewApp
             {
                 await Navigation.PushAsync(new EvaluationReply(msg));
             }
-            else if (msg?.MessageType == MessageType.多轮报价)
+            else if (msg?.MessageType == (int)MessageType.多轮报价)
             {
                 // A multi-round quote with a Bguid goes to the selection page; without one it
                 // opens the test quote page.

@@ -5,6 +5,7 @@ using System.Text;
 using QuataNo.CommonUtils;
 using Newtonsoft.Json;
 using Syncfusion.XForms.ComboBox;
+using SelectionChangedEventArgs = Syncfusion.XForms.ComboBox.SelectionChangedEventArgs;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using ZXing;
@@ -17,12 +18,8 @@ using QuataNo.Services;
 using QuataNo.Services.Http;
 using QuataNo.Services.JudgeNetWork;
 using QuataNo.Services.Scan;
-using QuataNo.Views.NewApp.BidOpen;
 using QuataNo.Views.NewApp.DZBH;
-using QuataNo.Views.NewApp.Setting;
 using QuataNo.Views.NewApp.UserAuth;
-using QuataNo.Views.NewApp.Zaojia;
-using QuataNo.Views.Photo;
 
 
 namespace QuataNo.Views.NewApp
@@ -50,6 +47,9 @@ namespace QuataNo.Views.NewApp
         public NewMainPage()
         {
             InitializeComponent();
+            popupLayout.PopupView.ContentTemplate = new DataTemplate(LoadDataTemplate);
+            pinLayout.PopupView.HeaderTemplate = new DataTemplate(LoadDataTemplate1);
+            pinLayout.PopupView.ContentTemplate = new DataTemplate(LoadDataTemplate2);
 
             _scanService.QRHandlerAction += QRHandlerAction;
             _scanService.QRResultAction += QRResultAction;
@@ -116,15 +116,18 @@ namespace QuataNo.Views.NewApp
                 if (msg.MessageType == 2)
                 {
                     NewTradeInfoPage.isAuchOk = false;
-                    if (Application.Current.MainPage.Navigation.NavigationStack.FirstOrDefault(x => x.GetType() == typeof(NewTradeInfoPage)) == null)
+                    if (Application.Current.MainPage.Navigation.NavigationStack.FirstOrDefault(x => x?.GetType() == typeof(NewTradeInfoPage)) == null)
                     {
                         await Navigation.PushAsync(new NewTradeInfoPage());
                     }
                 }
                 if (msg.MessageType == 5)
                 {
-                    await ext_item_http.MessageList(_lgNtt.AppUserKey);
                     ShowItoasMsg(App.Instance.KBProjectEntity?.ProjectName, msg.Text);
+                }
+                else if (msg.MessageType != 2)
+                {
+                    OpenChat(msg);
                 }
             });
         }
@@ -502,7 +505,7 @@ namespace QuataNo.Views.NewApp
             if (string.IsNullOrEmpty(_lgNtt.UserGuid) && _cuNtt != null ||string.IsNullOrEmpty(_lgNtt.DogId))
             {
                 var loginSer = new LoginHttpService();
-                var rslt = loginSer.GGZYUserEntity(new { certUserID, UserAccount = certUserID });//获取绑定信息
+                var rslt = loginSer.GGZYUserEntity(new { AppUserKey = certUserID, UserAccount = certUserID });//获取绑定信息
                 if (rslt.Result)
                 {
                     try

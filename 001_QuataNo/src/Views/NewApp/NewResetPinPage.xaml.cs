@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using QuataNo.Models.BidOpenModel;
 using QuataNo.Models.Entity;
-using QuataNo.Models.Helper;
 using QuataNo.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

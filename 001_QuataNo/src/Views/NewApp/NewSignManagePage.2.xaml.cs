@@ -10,6 +10,8 @@ namespace QuataNo.Views.NewApp
 {
     public partial class NewSignManagePage : ContentPage
     {
+        private SfListView sfListView_Person;
+
         /// <summary>
         /// Builds three tabs; each list and its empty notice bind to opposite visibility via the
         /// converter.
@@ -223,6 +225,92 @@ namespace QuataNo.Views.NewApp
 
                 return emptyState;
             }
+        }
+
+        private sealed class PageTemplateLoader
+        {
+            internal object[] parentValues;
+            internal NewSignManagePage root;
+            internal object LoadDataTemplate() => root.CreatePageTemplate().CreateContent();
+        }
+
+        private sealed class PersonSealTemplateLoader
+        {
+            internal object[] parentValues;
+            internal NewSignManagePage root;
+            internal object LoadDataTemplate() => new gw { parentValues = parentValues }.LoadDataTemplate();
+        }
+
+        private sealed partial class gw
+        {
+            internal object[] parentValues;
+        }
+
+        /// <summary>
+        /// 单位印章: the cell of NewSignManagePage.xaml.
+        /// </summary>
+        private sealed class CorpSealTemplateLoader
+        {
+            internal object[] parentValues;
+            internal NewSignManagePage root;
+
+            internal object LoadDataTemplate()
+            {
+                var resources = Application.Current.Resources;
+                var image = new Image
+                {
+                    WidthRequest = 64,
+                    HeightRequest = 64,
+                    HorizontalOptions = LayoutOptions.Start,
+                    VerticalOptions = LayoutOptions.Center,
+                    Margin = new Thickness(10)
+                };
+                image.SetBinding(Image.SourceProperty, "Uri");
+                var row = new StackLayout { Orientation = StackOrientation.Horizontal };
+                row.Children.Add(image);
+                row.Children.Add(new Label
+                {
+                    Text = "单位印章",
+                    FontSize = 16,
+                    TextColor = (Color)resources["Gray-Black"],
+                    FontAttributes = FontAttributes.Bold,
+                    HorizontalOptions = LayoutOptions.FillAndExpand,
+                    VerticalOptions = LayoutOptions.Center,
+                    HorizontalTextAlignment = TextAlignment.Start,
+                    Margin = new Thickness(10)
+                });
+                row.Children.Add(new Label
+                {
+                    Text = (string)resources["Forward"],
+                    FontSize = 16,
+                    TextColor = (Color)resources["Gray-500"],
+                    FontFamily = (string)resources["IconFonts"],
+                    HorizontalOptions = LayoutOptions.End,
+                    VerticalOptions = LayoutOptions.Center,
+                    Margin = new Thickness(10)
+                });
+                return new ViewCell
+                {
+                    View = new SfBorder
+                    {
+                        HeightRequest = 88,
+                        Margin = new Thickness(0, 10),
+                        Padding = new Thickness(0),
+                        BackgroundColor = (Color)resources["Gray-White"],
+                        BorderColor = Color.Transparent,
+                        BorderWidth = 0,
+                        CornerRadius = 15,
+                        Content = row
+                    }
+                };
+            }
+        }
+
+        private sealed class LegalManSealTemplateLoader
+        {
+            internal object[] parentValues;
+            internal NewSignManagePage root;
+            internal object LoadDataTemplate() => root.LoadDataTemplate();
         }
     }
 }

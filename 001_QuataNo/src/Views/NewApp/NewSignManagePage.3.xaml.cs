@@ -1,4 +1,3 @@
-using QuataNo.ModelViews.NewApp;
 using QuataNo.Models;
 using Syncfusion.ListView.XForms;
 using Syncfusion.SfDataGrid.XForms;
@@ -10,14 +9,8 @@ using Xamarin.Forms.Xaml;
 
 namespace QuataNo.Views.NewApp
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class NewSignManagePage : ContentPage
     {
-        public NewSignManagePage()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Builds a control template with the title bar in the top row and the page's own content
         /// in the bottom row.
@@ -84,23 +77,6 @@ namespace QuataNo.Views.NewApp
 
                 return grid;
             });
-        }
-
-        /// <summary>
-        /// Event handlers are async void, so exceptions thrown during navigation are not returned
-        /// to the button that raised the event.
-        /// </summary>
-        async void OnAddButtonClicked(object sender, EventArgs e)
-        {
-            // Set to null before the new page is constructed, so that page starts with no value
-            // left over from earlier use.
-            GlobalClass.GWebVariable = null;
-            await Navigation.PushAsync(new QuataNo.Views.NewApp.NewSignManageInfoPage());
-        }
-
-        async void OnBackButtonClicked(object sender, EventArgs e)
-        {
-            await Navigation.PopAsync();
         }
     }
 }

@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuataNo.Views.NewApp
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class NewSignManagePage : ContentPage
     {
         private sealed partial class gw

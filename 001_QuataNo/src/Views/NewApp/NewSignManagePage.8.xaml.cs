@@ -1,14 +1,10 @@
 using System;
-using QuataNo.Message;
 using Newtonsoft.Json;
 using Plugin.FilePicker;
 using Plugin.FilePicker.Abstractions;
-using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Services;
 using Syncfusion.ListView.XForms;
 using Syncfusion.XForms.Border;
-using TencentCloud.Iai.V20200303;
-using TencentCloud.Iai.V20200303.Models;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,9 +1,4 @@
-using QuataNo.Common;
-using QuataNo.CustomConst;
-using QuataNo.ExternalSvrApi;
 using QuataNo.Models.Entity;
-using QuataNo.Models.ViewModel;
-using QuataNo.Utils;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

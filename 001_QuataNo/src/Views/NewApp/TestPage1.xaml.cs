@@ -1,5 +1,4 @@
 using QuataNo.Models.BidOpenModel;
-using Plugin.DeviceInfo;
 using System;
 using System.Collections.Generic;
 using Xamarin.Forms;

@@ -1,4 +1,3 @@
-using Plugin.DeviceInfo;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -177,8 +177,6 @@ namespace Android.App
         {
         }
 
-        public void RunOnUiThread(Action action) => action();
-
         public virtual void Finish() => IsFinishing = true;
     }
 

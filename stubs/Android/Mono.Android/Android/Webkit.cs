@@ -47,6 +47,7 @@ namespace Android.Webkit
     [Register("android/webkit/WebViewClient", DoNotGenerateAcw = true)]
     public class WebViewClient : Java.Lang.Object
     {
+        [Obsolete]
         public virtual bool ShouldOverrideUrlLoading(WebView view, string url) => false;
     }
 

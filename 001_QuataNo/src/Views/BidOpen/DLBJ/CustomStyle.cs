@@ -1,5 +1,4 @@
 using Syncfusion.SfDataGrid.XForms;
-using Syncfusion.Windows.Shared;
 
 namespace QuataNo.Views.BidOpen.DLBJ
 {

@@ -1,4 +1,3 @@
-using QuataNo.Common;
 using QuataNo.Models.BidOpenModel;
 using QuataNo.Models.Entity;
 using QuataNo.Renderers;
@@ -10,22 +9,10 @@ using Xamarin.Forms.Xaml;
 
 namespace QuataNo.Views.BidOpen.DLBJ
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DLBJTestPage : ContentPage
     {
-        public DLBJTestPage()
-        {
-            InitializeComponent();
-            InitData();
-        }
-
         private async void InitData()
         {
-        }
-
-        protected async void OnBackButtonClicked(object sender, EventArgs e)
-        {
-            await Navigation.PopAsync();
         }
 
         private object FindResource(string key)

@@ -4,14 +4,11 @@ using QuataNo.Models.HttpModel;
 using QuataNo.Renderers;
 using QuataNo.Services;
 using QuataNo.ViewModels;
-using QuataNo.Views.BidOpen.Template;
-using QuataNo.Views.NewTradeInfoPage;
 using Rg.Plugins.Popup.Services;
 using Syncfusion.SfDataGrid.XForms;
 using System;
 using System.Drawing;
 using Xamarin.Forms;
-using static QuataNo.Models.BidOpenModel.Entity.SignCallback;
 using Color = Xamarin.Forms.Color;
 
 namespace QuataNo.Views.BidOpen.DLBJ

@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using static QuataNo.Views.BidOpen.NewTradeInfoPage;
 
 namespace QuataNo.Views.BidOpen.DLBJ
 {
@@ -78,7 +77,7 @@ namespace QuataNo.Views.BidOpen.DLBJ
         {
             // Only the end-of-multi-round-bidding message type ends the page. Every other socket
             // message is ignored.
-            if ((sender as Messages).MessageType== MessageType.多轮报价结束)
+            if ((sender as Messages).MessageType== (int)MessageType.多轮报价结束)
             {
                 DlbjFinish();//报价结束
             }
@@ -276,7 +275,7 @@ namespace QuataNo.Views.BidOpen.DLBJ
             var confirmBtn = sender as Syncfusion.XForms.Buttons.SfButton;
             // The total sent is the TotalPrice returned by the last successful item-price change
             // for the current round.
-            var result = await _service.SubmitTotalPrice(_lgNtt.UserGuid, _bidInfo.BidGuid, _lgNtt.DogId, currentItem.RoundTime, currentItem.TotalPrice);
+            var result = await _service.SubmitTotalPrice(new { UserGuid = _lgNtt.UserGuid, BidGuid = _bidInfo.BidGuid, DogId = _lgNtt.DogId, currentItem.RoundTime, currentItem.TotalPrice });
             if (result.status == "100")
             {
                 confirmBtn.IsEnabled = false;
@@ -303,7 +302,7 @@ namespace QuataNo.Views.BidOpen.DLBJ
             {
                 if (answer)
                 {
-                    ApiResult result = await _service.ExitRoundPrice(_lgNtt.UserGuid, _bidInfo.BidGuid, _lgNtt.DogId);
+                    ApiResult result = await _service.ExitRoundPrice(new { UserGuid = _lgNtt.UserGuid, BidGuid = _bidInfo.BidGuid, DogId = _lgNtt.DogId });
                     if (result.status == "100")
                     {
                         exitBtn.BackgroundColor = Color.Gray;
@@ -341,7 +340,7 @@ namespace QuataNo.Views.BidOpen.DLBJ
                 }
                 try
                 {
-                    var result=await _service.ChangeGoodsPrice(_lgNtt.UserGuid, mxRowData.BidGuid, mxRowData.DogID, mxRowData.RoundTime, mxRowData.GoodsGuid, newValue);
+                    var result=await _service.ChangeGoodsPrice(new { UserGuid = _lgNtt.UserGuid, BidGuid = mxRowData.BidGuid, DogId = mxRowData.DogID, mxRowData.RoundTime, mxRowData.GoodsGuid, newPrice = newValue });
                     if(result.status=="100")
                     {
                         // The server returns the recalculated round total, and it replaces the

@@ -1,7 +1,6 @@
 using QuataNo.Models;
 using QuataNo.Models.ApiEntity;
 using QuataNo.Models.Entity;
-using QuataNo.Models.Entity.NewApp;
 using QuataNo.Models.HttpModel;
 using QuataNo.Services;
 using Newtonsoft.Json;

@@ -1,4 +1,3 @@
-using QuataNo.Helpers;
 using QuataNo.ViewModels.DZBH;
 using Syncfusion.SfDataGrid.XForms;
 using Syncfusion.XForms.ComboBox;

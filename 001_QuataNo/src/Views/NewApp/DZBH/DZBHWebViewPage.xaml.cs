@@ -4,7 +4,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
 using QuataNo.Models;
-using QuataNo.Utils;
 using QuataNo.Views.Share;
 
 namespace QuataNo.Views.NewApp.DZBH

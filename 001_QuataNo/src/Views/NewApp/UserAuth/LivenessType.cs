@@ -1,11 +1,4 @@
-using QuataNo.ClassHelpers;
-using QuataNo.Helpers;
-using QuataNo.Helpers.Digest;
-using QuataNo.Models.Entity.ResultEntity;
-using QuataNo.Models.Http;
-using QuataNo.Models.Http.RequestModel;
 using QuataNo.Services.AuthSDK;
-using QuataNo.Services.ZipCut;
 using Newtonsoft.Json;
 using Plugin.Media;
 using Rg.Plugins.Popup.Services;

@@ -1,4 +1,3 @@
-using Plugin.DeviceInfo;
 using System;
 using TencentCloud.Faceid.V20180301.Models;
 using Xamarin.Forms;

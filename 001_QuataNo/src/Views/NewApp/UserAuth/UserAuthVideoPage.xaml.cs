@@ -10,7 +10,6 @@ using TencentCloud.Common;
 using TencentCloud.Common.Profile;
 using TencentCloud.Faceid.V20180301;
 using TencentCloud.Faceid.V20180301.Models;
-using TencentCloud.Kms.V20190118.Models;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using System.Runtime;

@@ -1,6 +1,5 @@
 using QuataNo.Behaviors;
 using QuataNo.Converters;
-using QuataNo.ViewModels.ZaoJia;
 using Syncfusion.XForms.TextInputLayout;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,5 +1,4 @@
 using QuataNo.Behaviors;
-using QuataNo.ViewModels.NewApp;
 using Syncfusion.XForms.TextInputLayout;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
@@ -7,14 +6,8 @@ using Xamarin.Forms.Xaml;
 
 namespace QuataNo.Views.NewApp.ZaoJia
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CommentView : ContentView
     {
-        public CommentView()
-        {
-            InitializeComponent();
-        }
-
         private sealed class CommentItemTemplate
         {
             internal CommentView Owner;

@@ -8,16 +8,11 @@ using Syncfusion.XForms.TreeView;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 namespace QuataNo.Views.NewApp.ZaoJia {
-    [XamlCompilation (XamlCompilationOptions.Compile)]
     [XamlFilePath ("Views\\NewApp\\ZaoJia\\CommentView.xaml")]
     public partial class CommentView : global::Xamarin.Forms.ContentView {
         private SfTreeView treeView;
 
         public string Name { get; set; }
-
-        public CommentView() {
-            InitializeComponent();
-        }
 
         /// <summary>
         /// Builds the whole tree in code: the grid's binding context is a new ChatInfo, so the
@@ -44,7 +39,7 @@ namespace QuataNo.Views.NewApp.ZaoJia {
                 StyleId = "treeView",
                 Indentation = 52d,
                 ExpanderWidth = 0d,
-                SelectionMode = SelectionMode.None,
+                SelectionMode = Syncfusion.XForms.TreeView.SelectionMode.None,
                 NotificationSubscriptionMode = NotificationSubscriptionMode.CollectionChange | NotificationSubscriptionMode.PropertyChange,
                 ItemTemplateContextType = ItemTemplateContextType.Item,
                 NodeSizeMode = NodeSizeMode.Dynamic,
@@ -121,6 +116,13 @@ namespace QuataNo.Views.NewApp.ZaoJia {
             /// </summary>
             internal object[] parentValues;
             internal CommentView root;
+            internal object LoadDataTemplate() => new CommentItemTemplate { Owner = root }.LoadDataTemplate();
+        }
+
+        private sealed class ReplyTemplateLoader {
+            internal object[] parentValues;
+            internal CommentView root;
+            internal object LoadDataTemplate() => root.LoadCommentTemplate();
         }
     }
 }

@@ -9,13 +9,11 @@ using Xamarin.Forms.Xaml;
 
 namespace QuataNo.Views.NewApp.ZaoJia
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ZJActivityInfoPage : ContentPage
     {
-        public ZJActivityInfoPage()
-        {
-            InitializeComponent();
-        }
+        private SfPopupLayout popupLayout;
+        private SfListView projListView;
+        private SfPopupLayout CommentLayout;
 
         /// <summary>
         /// Builds the page in code: registers named controls, adds converter and style resources,
@@ -154,6 +152,41 @@ namespace QuataNo.Views.NewApp.ZaoJia
             /// </summary>
             internal object[] parentValues;
             internal ZJActivityInfoPage root;
+            internal object LoadDataTemplate() => root.CreatePageTemplateContent();
+        }
+
+        private sealed class PopupTemplateLoader
+        {
+            internal object[] parentValues;
+            internal ZJActivityInfoPage root;
+            internal object LoadDataTemplate() => root.CreateBusyIndicatorContent();
+        }
+
+        private sealed class GroupHeaderTemplateLoader
+        {
+            internal object[] parentValues;
+            internal ZJActivityInfoPage root;
+            internal object LoadDataTemplate() => root.CreateGroupHeaderTemplate().CreateContent();
+        }
+
+        private sealed class ItemTemplateLoader
+        {
+            internal object[] parentValues;
+            internal ZJActivityInfoPage root;
+            internal object LoadDataTemplate() => new iu { parentValues = parentValues, root = root }.LoadDataTemplate();
+        }
+
+        private sealed partial class iu
+        {
+            internal object[] parentValues;
+            internal ZJActivityInfoPage root;
+        }
+
+        private sealed class CommentTemplateLoader
+        {
+            internal object[] parentValues;
+            internal ZJActivityInfoPage root;
+            internal object LoadDataTemplate() => root.commentTemplate.CreateContent();
         }
     }
 }

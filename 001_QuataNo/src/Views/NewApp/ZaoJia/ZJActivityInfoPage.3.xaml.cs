@@ -1,11 +1,6 @@
 using System.Collections.Generic;
-using QuataNo.Components;
-using QuataNo.Controls;
-using QuataNo.Helpers;
-using QuataNo.MainClass;
 using QuataNo.Models;
 using QuataNo.Services;
-using QuataNo.Views.NewApp.Home;
 using Newtonsoft.Json;
 using Syncfusion.XForms.Border;
 using Syncfusion.XForms.Buttons;
@@ -17,7 +12,6 @@ namespace QuataNo.Views.NewApp.ZaoJia {
     /// <summary>
     /// 活动详情
     /// </summary>
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     [XamlFilePath("Views\\NewApp\\ZaoJia\\ZJActivityInfoPage.xaml")]
     public partial class ZJActivityInfoPage : ContentPage {
 

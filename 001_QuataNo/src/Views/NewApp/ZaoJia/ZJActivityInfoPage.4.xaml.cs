@@ -1,8 +1,4 @@
-using QuataNo.Helpers;
 using QuataNo.Models;
-using QuataNo.Views.NewApp.ZaoJia.child;
-using QuataNo.Views.NewApp.ZaoJia.childs;
-using QuataNo.WebSvc;
 using Newtonsoft.Json;
 using System;
 using System.Linq;
@@ -16,33 +12,6 @@ namespace QuataNo.Views.NewApp.ZaoJia
 {
     public partial class ZJActivityInfoPage : ContentPage
     {
-        ZJActivity SelectZJActivity;
-        string ACTIVITY_ID;
-        public ZJActivityInfoPage(ZJActivity CurZJActivity)
-        {
-            InitializeComponent();
-
-
-            if (CurZJActivity == null)
-            {
-                // A null activity falls back to the list page's shared static ACTIVITY_ID, so that
-                // value must already be set before this page is built without an argument.
-                ACTIVITY_ID = ZJActivityListPage.ACTIVITY_ID;
-
-            }
-            else
-            {
-                ACTIVITY_ID = CurZJActivity.ACTIVITY_ID;
-            }
-
-            // Deferred LINQ query: the filter runs again each time the list enumerates it, so it
-            // reflects ActivitiesInfoList at that moment, not at construction.
-            var source = from names in ZJDataLib.ActivitiesInfoList
-                         where names.ACTIVITY_ID == ACTIVITY_ID
-                         select names;
-            projListView.ItemsSource = source;
-        }
-
         // Group header: icon, group name and number of items in the group.
         DataTemplate CreateGroupHeaderTemplate()
         {
@@ -104,27 +73,6 @@ namespace QuataNo.Views.NewApp.ZaoJia
             if (Application.Current != null && Application.Current.Resources != null && Application.Current.Resources.TryGetValue(key, out value))
                 return value;
             return null;
-        }
-
-        // Event handler to be triggered when an item is tapped.
-        async void OnItemTapped(object sender, ItemTappedEventArgs e)
-        {
-            if (e == null)
-                return;
-
-            ZJProjectInfo projInfo;
-
-            // A direct cast throws InvalidCastException if a tapped item is not a ZJProjectInfo.
-            projInfo = (ZJProjectInfo)e.Item;
-
-            if (projInfo == null)
-                return;
-
-            // Set before navigating so the waiting marker shows while the detail page is built and
-            // pushed.
-            projInfo.ShowWaiting = true;
-
-            await Navigation.PushAsync(new ZJProjectMoreInfoPage(projInfo));
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using QuataNo.Models.DataModel;
-using QuataNo.Models.ViewModel;
 using QuataNo.Renderers;
 using QuataNo.Services;
 using QuataNo.Services.Http;

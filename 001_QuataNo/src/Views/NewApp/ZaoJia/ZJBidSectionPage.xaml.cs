@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Syncfusion.Data.Extensions;
 using Syncfusion.XForms.ComboBox;
 using QuataNo.Models.DataModel;
 using QuataNo.Services;

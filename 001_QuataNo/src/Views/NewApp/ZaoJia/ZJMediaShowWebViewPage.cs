@@ -3,8 +3,6 @@ using System.Net.Http;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography.X509Certificates;
 using QuataNo.Renderers;
-using QuataNo.ViewModels.NewApp.JieSuan;
-using QuataNo.ViewModels.NewApp.QueryCodeAuthority;
 using QuataNo.Views.Share;
 using Newtonsoft.Json.Linq;
 using Syncfusion.XForms.Buttons;

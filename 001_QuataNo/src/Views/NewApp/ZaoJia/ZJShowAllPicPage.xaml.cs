@@ -4,9 +4,7 @@ using Syncfusion.ListView.XForms;
 using Syncfusion.XForms.PopupLayout;
 using Newtonsoft.Json;
 using QuataNo.Services.Http;
-using QuataNo.Helpers;
 using QuataNo.Models.DataModel;
-using QuataNo.Resources.PubVariable;
 using QuataNo.Services;
 using Xamarin.Essentials;
 
