@@ -38,7 +38,7 @@ namespace Server
             };
             Routes["Workstation/GetQDImgs"] = r =>
             {
-                var html = string.Concat(Imgs(r.I("qdid")).Select(i => $"<div><img src=\"../Files/{i["File"]}\" width=\"300\"/><p>{i["Remark"]}</p></div>"));
+                var html = string.Concat(Imgs(r.I("qdid")).Select(i => $"<div>{((bool)i["IsVideo"] ? "<video controls" : "<img")} src=\"../Files/{i["File"]}\" width=\"300\">{((bool)i["IsVideo"] ? "</video>" : "")}<p>{i["Remark"]}</p></div>"));
                 return new Raw { Type = "text/html; charset=utf-8", Bytes = Encoding.UTF8.GetBytes($"<html><body><h3>清单图片</h3>{(html.Length == 0 ? "暂无图片" : html)}</body></html>") };
             };
             Routes["Gczj/UploadBinary"] = r =>

@@ -272,7 +272,7 @@ namespace Server
                 var pg = r.S("Pguid");
                 var all = S.Messages.Where(m => (string.IsNullOrEmpty(m.UserGuid) || ids.Any(i => State.Same(i, m.UserGuid)))
                     && (type == 0 || m.MessageType == type) && (string.IsNullOrEmpty(pg) || State.Same(pg, m.Pguid))).OrderByDescending(m => m.AddTime).ToList();
-                var list = all.Skip((page - 1) * size).Take(size).Select(m => new { m.UserGuid, m.Text, m.MessageTitle, m.MessageType, m.Pguid, m.Name, m.RoleName, m.AddTime });
+                var list = all.Skip((page - 1) * size).Take(size).Select(m => new { m.UserGuid, m.Text, m.MessageTitle, m.MessageType, m.Pguid, m.Name, m.RoleName, AddTime = m.AddTime.ToString("yyyy-MM-dd HH:mm:ss") });
                 return new { code = 200, msg = "成功", result = new { list, pageIndex = page, pageSize = size, total = all.Count } };
             };
             Routes["kbapi/getBaseNews"] = r => S.News.TryGetValue(r.S("typeid") ?? r.S("type") ?? "", out var html) ? Ok(html) : Err("文章不存在");

@@ -295,6 +295,9 @@ namespace Launcher
                     return ("pick " + Choices(p.Choices) + ":", true, true);
                 case ITypeable _:
                     return ("type:", true, true);
+                case ITappable _ when e is VisualElement { IsEnabled: false }:
+                    // A disabled control takes no touch: it goes to the row beneath, as on a phone.
+                    return (null, false, false);
                 case ITappable _:
                     return ("tap:", true, true);
                 case ICheckable c:
