@@ -13,8 +13,7 @@ namespace QuataNo.Models.Entity
     {
         private int _RemainSec;
         /// <summary>
-        /// Plain setters on these members raise no change notice, so bound views won't see later
-        /// changes.
+        /// RemainSec and ReplyList are set once in the constructor, so they raise no change notice.
         /// </summary>
         public int RemainSec { get { return _RemainSec; } set { _RemainSec = value; } }
 
@@ -25,9 +24,9 @@ namespace QuataNo.Models.Entity
         private List<ReplyEntity> _ReplyList;
         public List<ReplyEntity> ReplyList { get { return _ReplyList; } set { _ReplyList = value; } }
 
-        public bool TextReadOnly { get { return _TextReadOnly; } set { _TextReadOnly = value; } }
-        public bool SaveButtonEnabled { get { return _SaveButtonEnabled; } set { _SaveButtonEnabled = value; } }
-        public string SaveButtonText { get { return _SaveButtonText; } set { _SaveButtonText = value; } }
+        public bool TextReadOnly { get { return _TextReadOnly; } set { SetProperty(ref _TextReadOnly, value); } }
+        public bool SaveButtonEnabled { get { return _SaveButtonEnabled; } set { SetProperty(ref _SaveButtonEnabled, value); } }
+        public string SaveButtonText { get { return _SaveButtonText; } set { SetProperty(ref _SaveButtonText, value); } }
 
         private bool _IsFinished;
         private string _countDownTitle;

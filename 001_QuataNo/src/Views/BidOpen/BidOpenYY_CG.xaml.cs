@@ -40,6 +40,7 @@ namespace QuataNo.Views.BidOpen
                 empDogID = -1
             };
             InitializeComponent();
+            ControlTemplate = new ControlTemplate(CreatePageTemplate);
             // Bindings on this page read from the trade item.
             BindingContext = item;
         }

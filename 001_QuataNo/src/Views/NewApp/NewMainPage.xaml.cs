@@ -510,7 +510,7 @@ namespace QuataNo.Views.NewApp
                 {
                     try
                     {
-                        var list = JsonConvert.DeserializeObject<List<LoginEntity>>(rslt?.Data.ToString());
+                        List<LoginEntity> list = JsonConvert.DeserializeObject<List<LoginEntity>>(rslt?.Data.ToString());
                         if (list?.Count > 0)
                         {
                             var ggzyNtt = list.FirstOrDefault();

@@ -94,10 +94,10 @@ namespace QuataNo.Views.BidOpen.DLBJ
                 dlbjNtts = JsonConvert.DeserializeObject<List<DlbjEntity>>(result.data.ToString());
                 //获取数据后绑定整体列表listview,包含最新轮次报价表，为了获取最新轮次，还需要延迟轮询
                 BingListSource();
-                await GetNewRoundDLBJ();  //获取最新轮次
-                // Polling starts only after the first round check has finished, so the first tick
-                // cannot overlap the initial check.
+                // Polling starts before the first round check, so a check that ends the quoting or
+                // leaves the page stops it again.
                 _timer.Enabled = true;  //启动 延迟轮询，隔10秒
+                await GetNewRoundDLBJ();  //获取最新轮次
             }
             else
             {
