@@ -1,7 +1,7 @@
 // Stand-in for the certificate SDK's Java class cn.top.QR.sdk.main.SFQRCodeSignSDK (the methods
 // CertService calls): the phone's certificate users (activated from a `sfqr:<type>:<certUserId>:<nonce>`
-// QR payload, bound with an admin PIN and a safety PIN), their RSA keys and X.509 certificates
-// (issued by the SDK's own CA key), CMS signatures and envelopes (BouncyCastle's CMS). State lives
+// QR payload, bound with an admin PIN and a safety PIN), their RSA keys and X.509 certificates (a
+// signing and an encryption pair, issued by the SDK's own CA key), CMS signatures and envelopes (BouncyCastle's CMS). State lives
 // in the app's files folder (the phone's keystore); PINs are kept as PBKDF2 hashes. Answers go
 // straight to the .NET callback peer; errors as CertApiException with the SDK's code.
 using System;
@@ -31,7 +31,7 @@ namespace CertSdk
 
         sealed class User
         {
-            public string AdminPin, SafePin, Key, Cert;
+            public string AdminPin, SafePin, Key, Cert, EncKey, EncCert;
         }
 
         sealed class Store
@@ -206,7 +206,7 @@ namespace CertSdk
             return null;
         }
 
-        /// <summary>A new key pair (algorithm, bits) and its certificate, issued by the SDK's CA key.</summary>
+        /// <summary>Two new key pairs (algorithm, bits), a signing and an encryption certificate, issued by the SDK's CA key.</summary>
         object Enroll(string pin, string algorithm, int bits)
         {
             var u = Bound();
@@ -219,29 +219,40 @@ namespace CertSdk
             using var ca = RSA.Create();
             store.CaKey ??= Convert.ToBase64String(ca.ExportPkcs8PrivateKey());
             ca.ImportPkcs8PrivateKey(Convert.FromBase64String(store.CaKey), out _);
+            u.Cert = Issue(ca, bits, X509KeyUsageFlags.DigitalSignature | X509KeyUsageFlags.NonRepudiation, out u.Key);
+            u.EncCert = Issue(ca, bits, X509KeyUsageFlags.KeyEncipherment | X509KeyUsageFlags.DataEncipherment, out u.EncKey);
+            Save();
+            return new List<string> { u.Cert, u.EncCert };
+        }
+
+        /// <summary>A certificate (base64 DER) for the current user with a new key (out: base64 PKCS#8).</summary>
+        string Issue(RSA ca, int bits, X509KeyUsageFlags usage, out string privateKey)
+        {
             using var key = RSA.Create(bits);
             var request = new CertificateRequest("CN=" + store.Current, key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
-            request.CertificateExtensions.Add(new X509KeyUsageExtension(X509KeyUsageFlags.DigitalSignature | X509KeyUsageFlags.NonRepudiation | X509KeyUsageFlags.KeyEncipherment, true));
+            request.CertificateExtensions.Add(new X509KeyUsageExtension(usage, true));
             var serial = RandomNumberGenerator.GetBytes(16);
             serial[0] &= 0x7F;
             var now = DateTimeOffset.Now;
             using var cert = request.Create(new X500DistinguishedName(CaName), X509SignatureGenerator.CreateForRSA(ca, RSASignaturePadding.Pkcs1), now.AddMinutes(-5), now.AddYears(1), serial);
-            u.Key = Convert.ToBase64String(key.ExportPkcs8PrivateKey());
-            u.Cert = Convert.ToBase64String(cert.RawData);
-            Save();
-            return new List<string> { u.Cert };
+            privateKey = Convert.ToBase64String(key.ExportPkcs8PrivateKey());
+            return Convert.ToBase64String(cert.RawData);
         }
 
+        /// <summary>The signing certificate, then the encryption certificate.</summary>
         object CertInfo()
         {
             var u = Current();
             if (u.Cert == null)
                 throw new SdkError("UserHasNoCert");
-            var der = Convert.FromBase64String(u.Cert);
-            using var cert = X509CertificateLoader.LoadCertificate(der);
-            return new List<QRCertBean>
+            var list = new List<QRCertBean>();
+            foreach (var b64 in new[] { u.Cert, u.EncCert })
             {
-                new QRCertBean
+                if (b64 == null)
+                    continue;
+                var der = Convert.FromBase64String(b64);
+                using var cert = X509CertificateLoader.LoadCertificate(der);
+                list.Add(new QRCertBean
                 {
                     Username = store.Current,
                     Subject = cert.Subject,
@@ -250,10 +261,11 @@ namespace CertSdk
                     BeginDate = cert.NotBefore.ToString("yyyy-MM-dd HH:mm:ss"),
                     FinalDate = cert.NotAfter.ToString("yyyy-MM-dd HH:mm:ss"),
                     Version = cert.Version,
-                    Base64Buffer = u.Cert,
+                    Base64Buffer = b64,
                     HexMd5Buffer = Convert.ToHexString(MD5.HashData(der)),
-                },
-            };
+                });
+            }
+            return list;
         }
 
         object Recognize(string payload, string pin)
@@ -265,14 +277,14 @@ namespace CertSdk
             return store.Current;
         }
 
-        static BcCertificate BcCert(User u) => new Org.BouncyCastle.X509.X509CertificateParser().ReadCertificate(Convert.FromBase64String(u.Cert));
+        static BcCertificate BcCert(string b64) => new Org.BouncyCastle.X509.X509CertificateParser().ReadCertificate(Convert.FromBase64String(b64));
 
         /// <summary>CMS SignedData (base64), the content inside when contain. The keys are RSA: SHA-256 takes SM3's place.</summary>
         object Sign(byte[] data, string pin, bool contain, string hashAlg)
         {
             var u = WithCert(pin);
             var digest = string.IsNullOrEmpty(hashAlg) || hashAlg.ToUpperInvariant() == "SM3" ? "SHA256" : hashAlg.ToUpperInvariant().Replace("-", "");
-            var cert = BcCert(u);
+            var cert = BcCert(u.Cert);
             var generator = new CmsSignedDataGenerator();
             try
             {
@@ -286,27 +298,31 @@ namespace CertSdk
             return Convert.ToBase64String(generator.Generate(new CmsProcessableByteArray(data ?? new byte[0]), contain).GetEncoded());
         }
 
-        /// <summary>CMS EnvelopedData (base64, AES-256) for the certificate of user id.</summary>
+        /// <summary>CMS EnvelopedData (base64, AES-256) for the encryption certificate of user id.</summary>
         object Encrypt(byte[] data, string id)
         {
             var u = Get(id);
             if (u.Cert == null)
                 throw new SdkError("UserHasNoCert");
+            if (u.EncCert == null)
+                throw new SdkError("UserHasNoEncCert");
             var generator = new CmsEnvelopedDataGenerator();
-            generator.AddKeyTransRecipient(BcCert(u));
+            generator.AddKeyTransRecipient(BcCert(u.EncCert));
             return Convert.ToBase64String(generator.Generate(new CmsProcessableByteArray(data ?? new byte[0]), CmsEnvelopedGenerator.Aes256Cbc).GetEncoded());
         }
 
-        /// <summary>Opens an envelope given as base64 text; the content comes back as UTF-8 text.</summary>
+        /// <summary>Opens an envelope given as base64 text with the encryption key; the content comes back as UTF-8 text.</summary>
         object Decrypt(byte[] envelope, string pin)
         {
             var u = WithCert(pin);
+            if (u.EncCert == null)
+                throw new SdkError("UserHasNoEncCert");
             try
             {
-                var cert = BcCert(u);
+                var cert = BcCert(u.EncCert);
                 var recipient = new CmsEnvelopedData(Convert.FromBase64String(Encoding.UTF8.GetString(envelope))).GetRecipientInfos()
                     .GetFirstRecipient(new RecipientID { Issuer = cert.IssuerDN, SerialNumber = cert.SerialNumber });
-                return Encoding.UTF8.GetString(recipient.GetContent(PrivateKeyFactory.CreateKey(Convert.FromBase64String(u.Key))));
+                return Encoding.UTF8.GetString(recipient.GetContent(PrivateKeyFactory.CreateKey(Convert.FromBase64String(u.EncKey))));
             }
             catch (Exception e) when (e is FormatException || e is CmsException || e is CryptoException || e is NullReferenceException || e is ArgumentException)
             {
