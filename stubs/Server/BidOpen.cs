@@ -34,6 +34,15 @@ namespace Server
             return (p, c, f);
         }
 
+        // /operator/busy?on=1: the trading centre's database is overloaded and its list queries time out ("104"); on=0 ends it.
+        static bool Overloaded;
+
+        static object Busy(Req r)
+        {
+            Overloaded = r.I("on") == 1;
+            return Ok(new { Overloaded });
+        }
+
         static IEnumerable<Bid> BidsOf(Project p, Corp c) => p.Bids.Where(b => c != null && b.Bidders.Any(d => d.DogId == c.DogId));
 
         // Ends the running round of a section whose time is up, and tells its bidders (61).
@@ -91,6 +100,10 @@ namespace Server
         {
             Routes["kbapi/getProjectList"] = r =>
             {
+                if (Overloaded)
+                {
+                    return Err("请求服务超时", null, "104");
+                }
                 var pg = Obj(r.S("pagination"));
                 var q = Obj(r.S("queryJson"));
                 int rows = Math.Max(1, pg.Value<int?>("rows") ?? 10), page = Math.Max(1, pg.Value<int?>("page") ?? 1);
@@ -220,20 +233,18 @@ namespace Server
                 {
                     return Err("投标文件未使用手机证书加密，请前往网页解密");
                 }
-                f.FileStatus = 1;
                 return Ok(null, "已发起解密");
             };
             Routes["kbapi/decrptPlanApply"] = r =>
             {
                 var (p, c, f) = Joined(r);
                 var msg = (r.B["encMsg"] as JArray)?.FirstOrDefault()?.ToString();
-                if (f == null || p.FlowID != 3 || f.FileStatus != 1)
+                if (f == null || p.FlowID != 3 || f.FileStatus == 2)
                 {
                     return Err(f == null ? "投标文件不存在" : "当前不能解密");
                 }
                 if (msg != f.Plain)
                 {
-                    f.FileStatus = 200;
                     return Err("解密失败：解密结果与投标文件不一致");
                 }
                 f.FileStatus = 2;

@@ -218,6 +218,8 @@ namespace Server
                     return Ok(S.Version);
                 case "qr":
                     return IssueQr(r);
+                case "busy":
+                    return Busy(r);
                 default:
                     return Err("未知操作");
             }
