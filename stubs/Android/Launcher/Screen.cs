@@ -290,6 +290,7 @@ namespace Launcher
                 case ProgressBar pb:
                     return ($"progress {pb.Progress:P0}", false, false);
                 case WebView wv:
+                    Load(wv);
                     return ("web " + (wv.Source is UrlWebViewSource u ? u.Url : wv.Source is HtmlWebViewSource h ? $"html({h.Html?.Length ?? 0} chars)" : ""), false, false);
                 case IPickable p:
                     return ("pick " + Choices(p.Choices) + ":", true, true);
@@ -304,6 +305,34 @@ namespace Launcher
                     return (c.IsChecked ? "[x]" : "[ ]", true, true);
             }
             return Tappable(e) ? ("tap:", true, true) : (null, false, false);
+        }
+
+        static readonly System.Runtime.CompilerServices.ConditionalWeakTable<WebView, WebViewSource> loaded = new System.Runtime.CompilerServices.ConditionalWeakTable<WebView, WebViewSource>();
+        static readonly System.Net.Http.HttpClient web = new System.Net.Http.HttpClient();
+
+        // As the native web view does once it is on screen: it loads its source, then the page hears Navigated.
+        static async void Load(WebView wv)
+        {
+            var source = wv.Source;
+            if (source == null || loaded.TryGetValue(wv, out var last) && last == source)
+            {
+                return;
+            }
+            loaded.AddOrUpdate(wv, source);
+            var url = (source as UrlWebViewSource)?.Url;
+            var result = WebNavigationResult.Success;
+            if (url != null && url.StartsWith("http"))
+            {
+                try
+                {
+                    (await web.GetAsync(url)).EnsureSuccessStatusCode();
+                }
+                catch (Exception)
+                {
+                    result = WebNavigationResult.Failure;
+                }
+            }
+            ((IWebViewController)wv).SendNavigated(new WebNavigatedEventArgs(WebNavigationEvent.NewPage, source, url, result));
         }
 
         static bool Tappable(Element e) => e is View v && v.GestureRecognizers.OfType<TapGestureRecognizer>().Any();
