@@ -17,11 +17,6 @@ using Xunit.Sdk;
 
 namespace QuataNo.Tests
 {
-    /// <summary>
-    /// One phone per test: the built launcher as a child process (its own data folder) against the one
-    /// server stand-in of the run, started in-process. Do sends a command and returns what the phone
-    /// printed for it (echo, toasts, the screen, dialogs).
-    /// </summary>
     [Xunit.CollectionDefinition("alone", DisableParallelization = true)]
     public class Alone
     {
@@ -34,6 +29,11 @@ namespace QuataNo.Tests
         }
     }
 
+    /// <summary>
+    /// One phone per test: the built launcher as a child process (its own data folder) against the one
+    /// server stand-in of the run, started in-process. Do sends a command and returns what the phone
+    /// printed for it (echo, toasts, the screen, dialogs).
+    /// </summary>
     public sealed class Handset : IDisposable
     {
         static readonly Lazy<ServerHost> server = new Lazy<ServerHost>(() =>
@@ -45,9 +45,7 @@ namespace QuataNo.Tests
         static readonly object sms = new object();
         static readonly ConcurrentDictionary<string, Lazy<string>> backups = new ConcurrentDictionary<string, Lazy<string>>();
         static readonly HttpClient http = new HttpClient(new HttpClientHandler { UseProxy = false });
-        static readonly string Root = FindRoot();
-        static readonly string Launcher = Path.Combine(Root, "stubs/Android/Launcher/bin", new DirectoryInfo(Path.TrimEndingDirectorySeparator(AppContext.BaseDirectory)).Parent.Name, "net10.0/Launcher.dll");
-
+        static readonly string Launcher = Path.Combine(FindRoot(), "stubs/Android/Launcher/bin", new DirectoryInfo(Path.TrimEndingDirectorySeparator(AppContext.BaseDirectory)).Parent.Name, "net10.0/Launcher.dll");
         static readonly string Trace = Environment.GetEnvironmentVariable("QUATANO_TRACE"); // a file that gets every output
 
         public static ServerHost Server => server.Value;
@@ -62,9 +60,8 @@ namespace QuataNo.Tests
             Start();
         }
 
-        public string DbFile => Path.Combine(Data, "files", "QuataNo.db3");
-
-        public SQLiteConnection Db() => new SQLiteConnection(DbFile);
+        /// <summary>The app's own database on the phone.</summary>
+        public SQLiteConnection Db() => new SQLiteConnection(Path.Combine(Data, "files", "QuataNo.db3"));
 
         /// <summary>The phone is switched off, changed (e.g. its database) and started again.</summary>
         public string Restart(Action<Handset> meanwhile = null)
@@ -145,7 +142,7 @@ namespace QuataNo.Tests
                     {
                         lock (Trace)
                         {
-                            File.AppendAllText(Trace, Screen);
+                            File.AppendAllText(Trace, $"[{Path.GetFileName(Data)}]\n{Screen}");
                         }
                     }
                     var complaint = Regex.Match(Screen, @"^\((?!no page\)).*\)$", RegexOptions.Multiline);
@@ -378,7 +375,16 @@ namespace QuataNo.Tests
         static readonly Lazy<string> Run = new Lazy<string>(() =>
         {
             var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "quatano-tests-" + Environment.ProcessId)).FullName;
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => Directory.Delete(dir, true);
+            AppDomain.CurrentDomain.ProcessExit += (s, e) =>
+            {
+                try
+                {
+                    Directory.Delete(dir, true);
+                }
+                catch (IOException)
+                {
+                }
+            };
             return dir;
         });
 

@@ -61,6 +61,51 @@ namespace QuataNo.Tests
         }
 
         [Fact]
+        public void ScannedCodesAreCheckedBeforeAnythingIsDone()
+        {
+            using var phone = new Handset();
+            phone.Login(); // 张伟, certificate users known, none downloaded
+            phone.Tap("扫一扫");
+            phone.Do("scan FLYCA-0001"); // no short-URL id
+            phone.Has("二维码无效");
+            phone.Tap("扫一扫");
+            phone.Do("scan http://127.0.0.1/qr?000000000000");
+            phone.Has("二维码识别无效: 二维码不存在或已过期");
+            phone.Scan("type=1&cert=CU100202"); // 王强's activation code
+            phone.Has("证书二维码和操作用户不一致");
+            phone.Scan("type=3&cert=CU100101&project=2"); // every type but activation needs the downloaded certificate
+            phone.Has("加密失败：请先下载证书");
+            Assert.DoesNotContain("请输入PIN码", phone.Do("wait 0.5"));
+        }
+
+        [Fact]
+        public void PinPagesCheckLengthAndRepeat()
+        {
+            using var phone = new Handset();
+            phone.Login();
+            phone.Do("tab 3");
+            phone.Tap("设置");
+            phone.Tap("找回PIN码");
+            phone.Tap("修改PIN码");
+            phone.Type("请输入原始PIN码", "123456");
+            phone.Type("请输入新PIN码", "65432");
+            phone.Tap("提 交");
+            phone.Has("PIN码长度不符合要求");
+            Assert.Contains("== NewChangePinPage", phone.Screen);
+            phone.Do("back");
+            phone.Tap("重置PIN码");
+            phone.Type("请输入PIN码", "65432");
+            phone.Type("确认输入的PIN密码", "65432");
+            phone.Tap("提 交");
+            phone.Has("新PIN码长度需6位");
+            phone.Type("请输入PIN码", "654321");
+            phone.Type("确认输入的PIN密码", "654312");
+            phone.Tap("提 交");
+            phone.Has("重置PIN码:两次输入PIN码不一致");
+            Assert.Contains("== NewResetPinPage", phone.Screen);
+        }
+
+        [Fact]
         public async Task Sm2EnvelopeGoesBothWaysAndStatusRepliesPassAsTheyAre()
         {
             var http = new HttpService<object>();

@@ -60,9 +60,15 @@ namespace QuataNo.Tests
         {
             using var phone = new Handset();
             phone.Login();
-            Assert.Contains("烟台", phone.Pick("地区", 0));
-            phone.Tap("开标");
-            phone.Has("烟台市芝罘区幸福河综合整治工程");
+            Assert.Contains("pick {0:烟台|1:青岛}: 烟台", phone.Pick("地区", 0));
+            phone.Tap("保函"); // the guarantee platform answers with links on the address it was asked at
+            phone.Tap("青岛市崂山区海尔路道路改造工程施工");
+            phone.Tap("一标段");
+            phone.Tap("获取电子保函编码");
+            phone.Has("BH");
+            phone.Tap("申请电子保函");
+            phone.Tap("去申请");
+            phone.Has("[browser] http://203.0.113.10:88/FlySMQ/BHOrder/");
         }
     }
 
