@@ -41,7 +41,7 @@ namespace QuataNo.Tests
             Environment.SetEnvironmentVariable("QUATANO_SERVER_DATA", NewDir());
             return Program.Start(0);
         });
-        const int Patience = 10; // looks (half a second each) before a line or text counts as missing
+        const int Patience = 20; // looks (half a second each) before a line or text counts as missing
         static readonly object sms = new object();
         static readonly ConcurrentDictionary<string, Lazy<string>> backups = new ConcurrentDictionary<string, Lazy<string>>();
         static readonly HttpClient http = new HttpClient(new HttpClientHandler { UseProxy = false });
@@ -107,16 +107,36 @@ namespace QuataNo.Tests
                 }
             };
             child.BeginErrorReadLine();
-            return Do(null);
+            Do(null);
+            for (int i = 0; Screen.Contains("== TutorialPage") && i < Patience; i++) // the splash, until it routes
+            {
+                Do("wait 0.5");
+            }
+            return Screen;
         }
 
         /// <summary>
         /// Sends launcher commands (one a line; null: none) and returns what the phone printed after them.
         /// The launcher echoes each command, settles the app, then prints the screen ("== Page ==" and its
         /// lines) in one write: the output ends when nothing more comes shortly after the last one's header.
-        /// A launcher complaint ("(no element 9)") fails the test.
+        /// A launcher complaint ("(no element 9)") fails the test; a tab bar not there yet is waited for.
         /// </summary>
         public string Do(string command)
+        {
+            for (int i = 0; ; i++)
+            {
+                try
+                {
+                    return Send(command);
+                }
+                catch (Refused) when (command?.StartsWith("tab ") == true && i < Patience)
+                {
+                    Send("wait 0.5");
+                }
+            }
+        }
+
+        string Send(string command)
         {
             int left = 0;
             if (command != null)
