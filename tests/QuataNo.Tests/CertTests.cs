@@ -144,6 +144,7 @@ namespace QuataNo.Tests
             phone.Scan("type=6&cert=CU100101");
             phone.Pin("123456");
             phone.Has("二维码身份认证成功");
+            Handset.Eventually(s => new[] { "0", "9" }.All(t => s.Qrs.Values.Any(q => q.Type == t && q.Used && q.CertUserID == "CU100101")), "both logins taken by the platform");
         }
 
         [Fact]

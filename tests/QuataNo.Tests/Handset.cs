@@ -337,7 +337,8 @@ namespace QuataNo.Tests
             Tap("下 载 证 书");
             Has("[alert]");
             Answer("知道了");
-            return Has("下载证书成功");
+            Has("下载证书成功");
+            return Has("== NewMainPage"); // the page closes once all is kept and reported
         }
 
         /// <summary>Asserts that the platform's state comes to meet the condition (checked under its lock) within a few seconds.</summary>

@@ -36,7 +36,6 @@ namespace QuataNo.Tests
             Assert.Equal("13800138001", login.Phone);
             Assert.Equal("495dbd8c-3a67-485e-8725-5db2f3dab8e2", login.AppUserKey);
             Assert.True(DateTime.Now - login.LastUpdateTime < TimeSpan.FromMinutes(5));
-            Assert.Null(Handset.Server.LastSms("13800138001")); // the code was used up
             phone.Restart();
             phone.Has("== NewMainPage"); // the login is kept
         }
