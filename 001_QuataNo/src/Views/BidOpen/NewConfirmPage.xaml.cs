@@ -153,8 +153,7 @@ namespace QuataNo.Views.BidOpen
                 {
                     ticks = ts3.Ticks;
                 }
-                // The countdown gets a fixed 100000, whatever ticks was computed.
-                countLabel.BindingContext = new CountDownViewModel(100000, "开标记录", null);
+                countLabel.BindingContext = new CountDownViewModel(ticks, "开标记录", null);
                 // The timer keeps running here, so polling can still switch the label to the
                 // confirmed or timed-out text.
                 if (ticks == 0)
