@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts the app: builds if needed, starts the server stand-in in the background (log: server.log),
-# waits for its port, then runs the launcher (the phone) with stdin passed through and the HTTP
-# proxy pointing at the server stand-in; the server stops when the launcher quits.
+# waits for its port, then runs the launcher (the phone) with stdin passed through and the HTTP and
+# HTTPS proxies pointing at the server stand-in; the server stops when the launcher quits.
 set -euo pipefail
 cd "$(dirname "$0")"
 export QUATANO_PORT="${QUATANO_PORT:-5080}"
@@ -42,4 +42,5 @@ for _ in $(seq 600); do
 done
 answers || { echo "[run] the server stand-in does not answer on $QUATANO_PORT" >&2; exit 1; }
 
-http_proxy="http://127.0.0.1:$QUATANO_PORT" HTTP_PROXY="http://127.0.0.1:$QUATANO_PORT" dotnet "$launcher"
+proxy="http://127.0.0.1:$QUATANO_PORT"
+http_proxy="$proxy" HTTP_PROXY="$proxy" https_proxy="$proxy" HTTPS_PROXY="$proxy" dotnet "$launcher"

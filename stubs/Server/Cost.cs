@@ -207,7 +207,7 @@ namespace Server
                         S.Messages.Add(m);
                         foreach (var id in u == null ? new[] { to } : u.Corps.Append(u.AppUserKey))
                         {
-                            Notify(id, 5, m.Text, m.MessageTitle, m.Pguid);
+                            Notify(id, r.I("type") > 0 ? r.I("type") : 5, m.Text, m.MessageTitle, m.Pguid, S.Bid(r.S("bid")).Item2?.BidGuid);
                         }
                         return Ok(m);
                     }

@@ -21,6 +21,15 @@ namespace QuataNo.Tests
             phone.Restart();
             phone.Has("== LoginSMSPage");
             Assert.Equal(uuid, db.Table<AppEntity>().Single().AppUUID);
+            phone.Do("network off");
+            Assert.Contains("[toast] 网络未连接 请检查网络连接", phone.Tap("登 录"));
+            phone.Has("== ErrorPage");
+            Assert.Contains("== ErrorPage", phone.Tap("刷新网络")); // still offline
+            phone.Do("network on");
+            phone.Tap("刷新网络");
+            phone.Type("请输入手机号码", "13800138001");
+            phone.Do("link flyedtca://flymobileca?page=TutorialPage");
+            phone.Has("entry(请输入手机号码): \n"); // the app link reaches the app through MainActivity's intent filter: routed anew
         }
 
         [Fact]

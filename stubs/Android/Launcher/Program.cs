@@ -20,7 +20,7 @@ namespace Launcher
 {
     internal static class Program
     {
-        const string Help = "commands: tap N | type N TEXT | pick N I | tab N | back | answer TEXT | scan TEXT | file PATH | link URI | wait S | show | quit";
+        const string Help = "commands: tap N | type N TEXT | pick N I | tab N | back | answer TEXT | scan TEXT | file PATH | link URI | network on|off | wait S | show | quit";
         static readonly object console = new object();
         static readonly MainLoop loop = new MainLoop();
         static readonly Screen screen = new Screen();
@@ -187,7 +187,14 @@ namespace Launcher
                         Picked(Path.GetFullPath(arg));
                         break;
                     case "link":
-                        Application.Current.SendOnAppLinkRequestReceived(new Uri(arg));
+                        Link(arg);
+                        break;
+                    case "network":
+                        if (arg != "on" && arg != "off")
+                        {
+                            throw new ArgumentException("network on or network off");
+                        }
+                        Phone.Online = arg == "on";
                         break;
                     case "wait":
                         loop.RunFor(TimeSpan.FromSeconds(double.Parse(arg, System.Globalization.CultureInfo.InvariantCulture)));
@@ -315,6 +322,27 @@ namespace Launcher
                     p.SetResult(p.MaxLength >= 0 && text.Length > p.MaxLength ? text.Substring(0, p.MaxLength) : text);
                     break;
             }
+        }
+
+        /// <summary>
+        /// Another app (the browser) opens the URI: Android hands a VIEW intent, categories DEFAULT and
+        /// BROWSABLE, to the activity only when one of its intent filters takes it.
+        /// </summary>
+        static void Link(string text)
+        {
+            var uri = new Uri(text);
+            var intent = new Android.Content.Intent(Android.Content.Intent.ActionView, Android.Net.Uri.Parse(text));
+            var categories = new[] { Android.Content.Intent.CategoryDefault, Android.Content.Intent.CategoryBrowsable };
+            if (!activity.GetType().GetCustomAttributes<Android.App.IntentFilterAttribute>().Any(f => f.Actions.Contains(intent.Action)
+                && categories.All(c => f.Categories?.Contains(c) == true)
+                && string.Equals(f.DataScheme, uri.Scheme, StringComparison.OrdinalIgnoreCase)
+                && (f.DataHost == null || string.Equals(f.DataHost, uri.Host, StringComparison.OrdinalIgnoreCase))))
+            {
+                Say("[link] no app opens " + text);
+                return;
+            }
+            typeof(Android.App.Activity).GetMethod("OnNewIntent", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(activity, new object[] { intent });
         }
 
         /// <summary>The camera sees TEXT as a QR code: an 8-bit grey frame handed to the page that previews frames.</summary>

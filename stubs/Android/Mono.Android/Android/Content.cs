@@ -51,6 +51,8 @@ namespace Android.Content
     public class Intent : Java.Lang.Object
     {
         public const string ActionView = "android.intent.action.VIEW";
+        public const string CategoryDefault = "android.intent.category.DEFAULT";
+        public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
 
         public Intent()
         {
@@ -190,6 +192,21 @@ namespace Android.App
         public Android.Content.PM.ConfigChanges ConfigurationChanges { get; set; }
         public Android.Content.PM.ScreenOrientation ScreenOrientation { get; set; }
         public Android.Content.PM.LaunchMode LaunchMode { get; set; }
+    }
+
+    /// <summary>The intents an activity takes (its manifest's intent-filter).</summary>
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public sealed class IntentFilterAttribute : Attribute
+    {
+        public IntentFilterAttribute(string[] actions)
+        {
+            Actions = actions;
+        }
+
+        public string[] Actions { get; }
+        public string[] Categories { get; set; }
+        public string DataScheme { get; set; }
+        public string DataHost { get; set; }
     }
 }
 

@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android's Android.Webkit and Android.Net: the native web view the renderers
-// configure (settings kept, no engine), and the network state (the phone is on Wi-Fi).
+// configure (settings kept, no engine), and the network state (the phone is on Wi-Fi unless its network is switched off).
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -120,14 +120,14 @@ namespace Android.Net
         public bool IsConnected { get; }
     }
 
-    /// <summary>The phone is online through Wi-Fi; its mobile data is not connected.</summary>
+    /// <summary>The phone is online through Wi-Fi while its network is on; its mobile data is not connected.</summary>
     [Register("android/net/ConnectivityManager", DoNotGenerateAcw = true)]
     public class ConnectivityManager : Java.Lang.Object
     {
         public static ConnectivityManager FromContext(Context context) => new ConnectivityManager();
 
-        public NetworkInfo ActiveNetworkInfo => GetNetworkInfo(ConnectivityType.Wifi);
+        public NetworkInfo ActiveNetworkInfo => Stubs.Device.Phone.Online ? GetNetworkInfo(ConnectivityType.Wifi) : null;
 
-        public NetworkInfo GetNetworkInfo(ConnectivityType networkType) => new NetworkInfo(networkType, networkType == ConnectivityType.Wifi);
+        public NetworkInfo GetNetworkInfo(ConnectivityType networkType) => new NetworkInfo(networkType, Stubs.Device.Phone.Online && networkType == ConnectivityType.Wifi);
     }
 }
