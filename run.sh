@@ -1,11 +1,13 @@
 #!/usr/bin/env bash
 # Starts the app: builds if needed, starts the server stand-in in the background (log: server.log),
-# waits for its port, then runs the launcher (the phone) with stdin passed through and the HTTP and
-# HTTPS proxies pointing at the server stand-in; the server stops when the launcher quits.
+# waits for its port, then runs the launcher (the phone) with stdin passed through, the HTTP and
+# HTTPS proxies pointing at the server stand-in and its certificate (server.pem) as the root the
+# phone trusts (SSL_CERT_FILE); the server stops when the launcher quits.
 set -euo pipefail
 cd "$(dirname "$0")"
 export QUATANO_PORT="${QUATANO_PORT:-5080}"
 export QUATANO_SERVER="127.0.0.1:$QUATANO_PORT"
+export QUATANO_CERT="$PWD/server.pem"
 export DOTNET_NOLOGO=1 DOTNET_CLI_TELEMETRY_OPTOUT=1
 launcher=stubs/Android/Launcher/bin/Debug/net10.0/Launcher.dll
 server=stubs/Server/bin/Debug/net10.0/Server.dll
@@ -43,4 +45,4 @@ done
 answers || { echo "[run] the server stand-in does not answer on $QUATANO_PORT" >&2; exit 1; }
 
 proxy="http://127.0.0.1:$QUATANO_PORT"
-http_proxy="$proxy" HTTP_PROXY="$proxy" https_proxy="$proxy" HTTPS_PROXY="$proxy" dotnet "$launcher"
+http_proxy="$proxy" HTTP_PROXY="$proxy" https_proxy="$proxy" HTTPS_PROXY="$proxy" SSL_CERT_FILE="$QUATANO_CERT" dotnet "$launcher"

@@ -1,6 +1,8 @@
 // Stand-in for the platform's servers as the app sees them: one port on 127.0.0.1 that answers
 // every base URL (app API, trading centre, short URLs, cost host, guarantee host, SMS gateway),
-// the websocket, and an HTTP proxy (absolute-form requests, CONNECT tunnelled to itself).
+// the websocket, and an HTTP proxy (absolute-form requests, CONNECT tunnelled to itself; CONNECT
+// host:443 to an HTTPS endpoint whose self-signed certificate for the trading centre's https host
+// is written as PEM to $QUATANO_CERT, default data/server.pem, for the phone to trust).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -9,6 +11,8 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Net.WebSockets;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -58,6 +62,7 @@ namespace Server
     {
         public int Port;
         public State State;
+        public string CertFile;
         internal WebApplication App;
         internal TcpListener Front;
         internal CancellationTokenSource Cts = new CancellationTokenSource();
@@ -108,29 +113,50 @@ namespace Server
                 MapUsers();
                 MapCost();
             }
+            var cert = Certificate("trading.example");
+            var certFile = Environment.GetEnvironmentVariable("QUATANO_CERT") ?? Path.Combine(dir, "server.pem");
+            File.WriteAllText(certFile, cert.ExportCertificatePem() + "\n");
             var builder = WebApplication.CreateBuilder(new WebApplicationOptions { ContentRootPath = AppContext.BaseDirectory });
             builder.Logging.ClearProviders();
-            builder.WebHost.ConfigureKestrel(k => k.Limits.MaxRequestBodySize = null);
+            builder.WebHost.ConfigureKestrel(k =>
+            {
+                k.Limits.MaxRequestBodySize = null;
+                k.ConfigureHttpsDefaults(o => o.ServerCertificate = cert);
+            });
             var app = builder.Build();
             app.Urls.Add("http://127.0.0.1:0");
+            app.Urls.Add("https://127.0.0.1:0");
             app.UseWebSockets();
             app.Run(Dispatch);
             app.StartAsync().Wait();
-            int inner = new Uri(app.Urls.First()).Port;
+            int inner = app.Urls.Select(u => new Uri(u)).First(u => u.Scheme == "http").Port;
+            int secure = app.Urls.Select(u => new Uri(u)).First(u => u.Scheme == "https").Port;
             var front = new TcpListener(IPAddress.Loopback, port);
             front.Start();
-            var host = new ServerHost { Port = ((IPEndPoint)front.LocalEndpoint).Port, State = S, App = app, Front = front };
+            var host = new ServerHost { Port = ((IPEndPoint)front.LocalEndpoint).Port, State = S, App = app, Front = front, CertFile = certFile };
             Current = host;
-            _ = Accept(host, inner);
+            _ = Accept(host, inner, secure);
             host.Ticker = new Timer(_ => Run(r => { S.Projects.ForEach(pr => pr.Bids.ForEach(b => Tick(pr, b))); return null; }, null), null, 1000, 1000);
             return host;
         }
 
         public static string LastSmsCode(string phone) => Current?.LastSms(phone);
 
-        // The port's front: CONNECT host:port is answered and tunnelled to the server itself;
-        // anything else (origin- or absolute-form requests, websockets) is piped through as is.
-        static async Task Accept(ServerHost host, int inner)
+        // A self-signed certificate (RSA 2048, SHA-256) for the host, named in its subjectAltName.
+        static X509Certificate2 Certificate(string name)
+        {
+            using var rsa = RSA.Create(2048);
+            var req = new CertificateRequest("CN=" + name, rsa, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+            var san = new SubjectAlternativeNameBuilder();
+            san.AddDnsName(name);
+            req.CertificateExtensions.Add(san.Build());
+            return req.CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddYears(1));
+        }
+
+        // The port's front: CONNECT host:443 is answered and tunnelled to the server's HTTPS endpoint,
+        // any other CONNECT host:port to the server itself; anything else (origin- or absolute-form
+        // requests, websockets) is piped through as is.
+        static async Task Accept(ServerHost host, int inner, int secure)
         {
             while (!host.Cts.IsCancellationRequested)
             {
@@ -143,11 +169,11 @@ namespace Server
                 {
                     return;
                 }
-                _ = Pipe(c, inner);
+                _ = Pipe(c, inner, secure);
             }
         }
 
-        static async Task Pipe(TcpClient c, int inner)
+        static async Task Pipe(TcpClient c, int inner, int secure)
         {
             using (c)
             using (var k = new TcpClient())
@@ -161,8 +187,6 @@ namespace Server
                     {
                         return;
                     }
-                    await k.ConnectAsync(IPAddress.Loopback, inner);
-                    var ks = k.GetStream();
                     if (Encoding.ASCII.GetString(buf, 0, Math.Min(n, 8)) == "CONNECT ")
                     {
                         int end;
@@ -175,15 +199,19 @@ namespace Server
                             }
                             n += m;
                         }
+                        var target = Encoding.ASCII.GetString(buf, 0, end).Split(' ', 3)[1];
+                        await k.ConnectAsync(IPAddress.Loopback, target.EndsWith(":443", StringComparison.Ordinal) ? secure : inner);
                         var ok = Encoding.ASCII.GetBytes("HTTP/1.1 200 Connection Established\r\n\r\n");
                         await cs.WriteAsync(ok, 0, ok.Length);
+                        var ks = k.GetStream();
                         await ks.WriteAsync(buf, end + 4, n - end - 4);
                     }
                     else
                     {
-                        await ks.WriteAsync(buf, 0, n);
+                        await k.ConnectAsync(IPAddress.Loopback, inner);
+                        await k.GetStream().WriteAsync(buf, 0, n);
                     }
-                    await Task.WhenAny(cs.CopyToAsync(ks), ks.CopyToAsync(cs));
+                    await Task.WhenAny(cs.CopyToAsync(k.GetStream()), k.GetStream().CopyToAsync(cs));
                 }
                 catch (Exception)
                 {

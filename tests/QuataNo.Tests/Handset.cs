@@ -87,6 +87,8 @@ namespace QuataNo.Tests
             psi.Environment["QUATANO_PORT"] = port;
             psi.Environment["QUATANO_SERVER"] = "127.0.0.1:" + port;
             psi.Environment["http_proxy"] = psi.Environment["HTTP_PROXY"] = "http://127.0.0.1:" + port;
+            psi.Environment["https_proxy"] = psi.Environment["HTTPS_PROXY"] = "http://127.0.0.1:" + port;
+            psi.Environment["SSL_CERT_FILE"] = Server.CertFile;
             psi.Environment["DOTNET_NOLOGO"] = "1";
             child = Process.Start(psi);
             var output = lines = new BlockingCollection<string>();

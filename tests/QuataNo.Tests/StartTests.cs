@@ -68,7 +68,13 @@ namespace QuataNo.Tests
         {
             using var phone = new Handset();
             phone.Login();
-            Assert.Contains("pick {0:烟台|1:青岛}: 烟台", phone.Pick("地区", 0));
+            Assert.Contains("pick {0:烟台|1:青岛}: 青岛", phone.Pick("地区", 1)); // https, the stand-in's certificate trusted
+            phone.Tap("开标");
+            phone.Tap("青岛市崂山区海尔路道路改造工程施工");
+            phone.Has("已签到，等待发起解密");
+            phone.Do("back");
+            phone.Do("back");
+            Assert.Contains("pick {0:烟台|1:青岛}: 烟台", phone.Pick("0:烟台|1:青岛", 0));
             phone.Tap("保函"); // the guarantee platform answers with links on the address it was asked at
             phone.Tap("青岛市崂山区海尔路道路改造工程施工");
             phone.Tap("一标段");
