@@ -7,7 +7,7 @@ set -euo pipefail
 cd "$(dirname "$0")"
 export QUATANO_PORT="${QUATANO_PORT:-5080}"
 export QUATANO_SERVER="127.0.0.1:$QUATANO_PORT"
-export QUATANO_CERT="$PWD/server.pem"
+export QUATANO_CERT="${QUATANO_CERT:-$PWD/server.pem}"
 export DOTNET_NOLOGO=1 DOTNET_CLI_TELEMETRY_OPTOUT=1
 launcher=stubs/Android/Launcher/bin/Debug/net10.0/Launcher.dll
 server=stubs/Server/bin/Debug/net10.0/Server.dll

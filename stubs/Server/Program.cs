@@ -187,6 +187,7 @@ namespace Server
                     {
                         return;
                     }
+                    NetworkStream ks;
                     if (Encoding.ASCII.GetString(buf, 0, Math.Min(n, 8)) == "CONNECT ")
                     {
                         int end;
@@ -203,15 +204,16 @@ namespace Server
                         await k.ConnectAsync(IPAddress.Loopback, target.EndsWith(":443", StringComparison.Ordinal) ? secure : inner);
                         var ok = Encoding.ASCII.GetBytes("HTTP/1.1 200 Connection Established\r\n\r\n");
                         await cs.WriteAsync(ok, 0, ok.Length);
-                        var ks = k.GetStream();
+                        ks = k.GetStream();
                         await ks.WriteAsync(buf, end + 4, n - end - 4);
                     }
                     else
                     {
                         await k.ConnectAsync(IPAddress.Loopback, inner);
-                        await k.GetStream().WriteAsync(buf, 0, n);
+                        ks = k.GetStream();
+                        await ks.WriteAsync(buf, 0, n);
                     }
-                    await Task.WhenAny(cs.CopyToAsync(k.GetStream()), k.GetStream().CopyToAsync(cs));
+                    await Task.WhenAny(cs.CopyToAsync(ks), ks.CopyToAsync(cs));
                 }
                 catch (Exception)
                 {
