@@ -352,7 +352,10 @@ namespace QuataNo.CommonUtils
             // and must already be decimal.
             if (isErrorCode && !isChinese)
             {
-                data = int.Parse(data, System.Globalization.NumberStyles.HexNumber).ToString();
+                if (int.TryParse(data, System.Globalization.NumberStyles.HexNumber, null, out int code))
+                {
+                    data = code.ToString();
+                }
             }
             else if (isChinese)
             {
