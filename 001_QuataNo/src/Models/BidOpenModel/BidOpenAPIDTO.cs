@@ -30,9 +30,9 @@ namespace QuataNo.Models.BidOpenModel
         public string SignPZ { get; set; }
         public string ClassId { get; set; }
         /// <summary>
-        /// Reads IsSign.Value, so IsSign needs a value before this property is read.
+        /// Reports not signed in when IsSign has no value.
         /// </summary>
-        public string SignStatus { get { if (IsSign.Value) { return "已签到"; } else { return "未签到"; } } }
+        public string SignStatus { get { if (IsSign == true) { return "已签到"; } else { return "未签到"; } } }
         public int EncType { get; set; }
         public int EncType2 { get; set; }
 
