@@ -68,9 +68,9 @@ namespace QuataNo.Models.BidOpenModel
 
 		void OnCountdownTicked()
 		{
-			// Only the hours component is used and whole days are dropped, so 26 hours left shows
-			// as 02.
-			int hours = _countDown.RemainTime.Hours;
+			// Whole days are counted into the hours, so 26 hours left shows
+			// as 26.
+			int hours = (int)_countDown.RemainTime.TotalHours;
 			int mins = _countDown.RemainTime.Minutes;
 			int secs = _countDown.RemainTime.Seconds;
 			// Pads each part to two digits, so 5:7:9 becomes 05:07:09.
