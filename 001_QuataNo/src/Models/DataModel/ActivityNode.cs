@@ -112,9 +112,9 @@ namespace QuataNo.Models.DataModel
         /// <summary>
         /// 报错提示
         /// </summary>
-        public bool Error { get { if (Ht_qutity == Kl_qutity) { return true; }
-                else if (Ht_qutity > Kl_qutity){return true; }
-                else{ return false; } } }
+        public bool Error { get { if (Ht_qutity == Kl_qutity) { return false; }
+                else if (Ht_qutity > Kl_qutity){return false; }
+                else{ return true; } } }
 
 
     }
