@@ -443,6 +443,7 @@ namespace QuataNo.Models.Entity
             {
                 _roundStatus = value;
                 OnPropertyChanged();
+                OnPropertyChanged(nameof(RoundStatusStr));
             }
         }
 
@@ -534,6 +535,7 @@ namespace QuataNo.Models.Entity
             {
                 _isCanSubmit = value;
                 OnPropertyChanged();
+                OnPropertyChanged(nameof(RoundStatusStr));
             }
         }
 
