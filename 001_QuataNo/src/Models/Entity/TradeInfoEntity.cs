@@ -285,9 +285,9 @@ namespace QuataNo.Models.Entity
 			get
 			{
 				// Allows one 30-unit row per started block of 18 characters. For example, a
-				// 40-character name gives ceil(40/18)=3, so the height is 90. ProjectName must not
-				// be null here.
-				return Convert.ToInt32(Math.Ceiling(Convert.ToDouble(ProjectName.Length) / 18) * 30);
+				// 40-character name gives ceil(40/18)=3, so the height is 90. A null ProjectName
+				// counts as zero characters.
+				return Convert.ToInt32(Math.Ceiling(Convert.ToDouble(ProjectName?.Length ?? 0) / 18) * 30);
 			}
 		}
 
