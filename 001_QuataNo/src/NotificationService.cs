@@ -10,6 +10,7 @@ namespace QuataNo
 {
     public  class NotificationService
     {
+        private static EventHandler receivedHandler;
         public static void SendNotification(string title, string message, string data,NavigateEventHandler navigateEventHandler=null)
         {
             // Any failure here, such as no registered INotificationManager, is swallowed; the
@@ -19,7 +20,8 @@ namespace QuataNo
                     INotificationManager notificationManager = DependencyService.Get<INotificationManager>();
                     // The handler parses the data captured from this call rather than anything
                     // from the received event.
-                    notificationManager.NotificationReceived += (sender, eventArgs) =>
+                    notificationManager.NotificationReceived -= receivedHandler;
+                    receivedHandler = (sender, eventArgs) =>
                     {
                         Messages messages = JsonConvert.DeserializeObject<Messages>(data);
                         var notificationEventArgs = (NotificationEventArgs)eventArgs;
@@ -32,6 +34,7 @@ namespace QuataNo
                         ShowNotification(notificationEventArgs);
                         return;
                     };
+                    notificationManager.NotificationReceived += receivedHandler;
                     notificationManager.SendNotification(title, message, data);
             }
             catch (Exception)
