@@ -19,7 +19,7 @@ namespace QuataNo.Services.Behaviors
         {
             listview = bindable.FindByName<SfListView>("projListView");
             
-            listview.ItemsSource = _bidNode.Children;
+            listview.ItemsSource = _bidNode?.Children;
             listview.ItemTapped += ListView_ItemTapped;
         }
 
