@@ -23,7 +23,7 @@ namespace QuataNo.Services.Http
             {
                 var data = await this.PostAsync(url, JsonConvert.SerializeObject(model));
 
-                result = JsonConvert.DeserializeObject<ApiRsltModel>(data);
+                result = JsonConvert.DeserializeObject<ApiRsltModel>(data) ?? result;
             }
             catch (Exception e)
             {
@@ -46,7 +46,7 @@ namespace QuataNo.Services.Http
             {
                 var data = await this.PostAsync(url, JsonConvert.SerializeObject(model));
 
-                result = JsonConvert.DeserializeObject<ApiRsltModel>(data);
+                result = JsonConvert.DeserializeObject<ApiRsltModel>(data) ?? result;
             }
             catch (Exception e)
             {
@@ -68,7 +68,7 @@ namespace QuataNo.Services.Http
             {
                 var data = await this.PostAsync(url, JsonConvert.SerializeObject(model));
 
-                result = JsonConvert.DeserializeObject<ApiRsltModel>(data);
+                result = JsonConvert.DeserializeObject<ApiRsltModel>(data) ?? result;
             }
             catch (Exception e)
             {
@@ -90,7 +90,7 @@ namespace QuataNo.Services.Http
             {
                 var data = await this.PostAsync(url, JsonConvert.SerializeObject(model));
 
-                result = JsonConvert.DeserializeObject<ApiRsltModel>(data);
+                result = JsonConvert.DeserializeObject<ApiRsltModel>(data) ?? result;
             }
             catch (Exception e)
             {
@@ -113,7 +113,7 @@ namespace QuataNo.Services.Http
             {
                 var data = await this.PostAsync(url, JsonConvert.SerializeObject(model));
 
-                result = JsonConvert.DeserializeObject<ApiRsltModel>(data);
+                result = JsonConvert.DeserializeObject<ApiRsltModel>(data) ?? result;
             }
             catch (Exception e)
             {
@@ -136,7 +136,7 @@ namespace QuataNo.Services.Http
             {
                 var data = await this.PostAsync(url, JsonConvert.SerializeObject(model));
 
-                result = JsonConvert.DeserializeObject<ApiRsltModel>(data);
+                result = JsonConvert.DeserializeObject<ApiRsltModel>(data) ?? result;
             }
             catch (Exception e)
             {
@@ -159,7 +159,7 @@ namespace QuataNo.Services.Http
             {
                 var data = await this.PostAsync(url, JsonConvert.SerializeObject(model));
 
-                result = JsonConvert.DeserializeObject<ApiRsltModel>(data);
+                result = JsonConvert.DeserializeObject<ApiRsltModel>(data) ?? result;
             }
             catch (Exception e)
             {
@@ -334,7 +334,7 @@ namespace QuataNo.Services.Http
             try
             {
                 var data = await this.GetAsync(url);
-                result = JsonConvert.DeserializeObject<WlGroupResult>(data);
+                result = JsonConvert.DeserializeObject<WlGroupResult>(data) ?? new WlGroupResult();
             }
             catch (Exception e)
             {
