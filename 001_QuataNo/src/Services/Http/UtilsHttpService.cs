@@ -23,7 +23,7 @@ namespace QuataNo.Services.Http
                         client_id = client_id,
                         client_secret = client_secret
                     }));
-                result = JsonConvert.DeserializeObject<TokenNtt>(data);
+                result = JsonConvert.DeserializeObject<TokenNtt>(data) ?? new TokenNtt();
             }
             catch (Exception e)
             {
