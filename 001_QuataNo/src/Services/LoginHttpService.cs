@@ -177,7 +177,7 @@ namespace QuataNo.Services
                     USCC = model.AppUserKey
                 };
                 string rslt = await PostAsync(postUrl, JsonConvert.SerializeObject(body), "");
-                result = JsonConvert.DeserializeObject<ApiRsltModel>(rslt);
+                result = JsonConvert.DeserializeObject<ApiRsltModel>(rslt) ?? result;
             }
             catch (Exception ex)
             {
@@ -210,7 +210,7 @@ namespace QuataNo.Services
                 string rslt = await PostAsync(postUrl, JsonConvert.SerializeObject(thebody), "");
                 if (!string.IsNullOrEmpty(rslt))
                 {
-                    result = JsonConvert.DeserializeObject<ApiRsltModel>(rslt);
+                    result = JsonConvert.DeserializeObject<ApiRsltModel>(rslt) ?? result;
                 }
             }
             catch (Exception ex)
