@@ -89,14 +89,14 @@ namespace QuataNo.Services.Scan
                 try
                 {
                     var rtn = await new HttpService<dynamic>().PostAsync(url, JsonConvert.SerializeObject(jsonObj), "");
-                    result = JsonConvert.DeserializeObject<ApiRsltModel>(rtn);
+                    result = JsonConvert.DeserializeObject<ApiRsltModel>(rtn) ?? new ApiRsltModel();
                     if (!result.Result)
                     {
                        url =  ConstValue.REQUESTURL + "PrilaTro/GetShortUrl";
                         try
                         {
                             var rtn2 = await new HttpService<dynamic>().PostAsync(url, JsonConvert.SerializeObject(jsonObj), "");
-                            result = JsonConvert.DeserializeObject<ApiRsltModel>(rtn2);
+                            result = JsonConvert.DeserializeObject<ApiRsltModel>(rtn2) ?? new ApiRsltModel();
                         }
                         catch (Exception)
                         {
@@ -120,18 +120,27 @@ namespace QuataNo.Services.Scan
 
         private async void AnalysisCode(LoginEntity _lgNtt, CertUserEntity _cuNtt, ApiRsltModel longUrl)
         {
-            if (longUrl.Result)
+            try
             {
-                var qrCode = longUrl.Data.ToString();
-                SplitQRInfo(qrCode, out string userId, out string dyStr, out string rawQrCode);//获取二维码分割后信息
+                if (longUrl.Result)
+                {
+                    var qrCode = longUrl.Data.ToString();
+                    SplitQRInfo(qrCode, out string userId, out string dyStr, out string rawQrCode);//获取二维码分割后信息
 
-                await AnalysisQRCode(_lgNtt, _cuNtt, userId, dyStr, rawQrCode);//解析二维码
+                    await AnalysisQRCode(_lgNtt, _cuNtt, userId, dyStr, rawQrCode);//解析二维码
+                }
+                else
+                {
+                    _itoast.LongAlert("二维码识别无效: " + longUrl.Msg);
+                    QRResultAction?.Invoke(false);
+                    this.QRHandlerAction?.Invoke(new QRCodeNtt() { optResult=new OptResult() { Result=false} });
+                }
             }
-            else
+            catch (Exception ex)
             {
-                _itoast.LongAlert("二维码识别无效: " + longUrl.Msg);
+                _itoast.LongAlert("二维码识别出现异常!异常原因" + ex.Message);
                 QRResultAction?.Invoke(false);
-                this.QRHandlerAction?.Invoke(new QRCodeNtt() { optResult=new OptResult() { Result=false} });
+                this.QRHandlerAction?.Invoke(new QRCodeNtt() { optResult = new OptResult() { Result = false } });
             }
         }
 
@@ -334,7 +343,7 @@ namespace QuataNo.Services.Scan
                 var jsonObj = model;
                 var rtn = await new HttpService<QrspEncNtt>().PostAsync(url, JsonConvert.SerializeObject(jsonObj), "");
 
-                result = JsonConvert.DeserializeObject<ApiRsltModel>(rtn);
+                result = JsonConvert.DeserializeObject<ApiRsltModel>(rtn) ?? result;
             }
             catch (Exception ex)
             {
@@ -353,7 +362,7 @@ namespace QuataNo.Services.Scan
                 var jsonObj = model;
                 var rtn = await new HttpService<QrspDecNtt>().PostAsync(url, JsonConvert.SerializeObject(jsonObj), "");
 
-                result = JsonConvert.DeserializeObject<ApiRsltModel>(rtn);
+                result = JsonConvert.DeserializeObject<ApiRsltModel>(rtn) ?? result;
             }
             catch (Exception)
             {
@@ -372,7 +381,7 @@ namespace QuataNo.Services.Scan
                 var jsonObj = new { cuid = certUserId };
                 var s = await new HttpService<object>().PostAsync(url, JsonConvert.SerializeObject(jsonObj), "");
 
-                result = JsonConvert.DeserializeObject<ApiRsltModel>(s);
+                result = JsonConvert.DeserializeObject<ApiRsltModel>(s) ?? result;
             }
             catch (Exception ex)
             {
