@@ -25,8 +25,8 @@ namespace QuataNo.ViewModels
         public WebSocketViewModel websocket;
         private static BidOpenService _service = new BidOpenService();
         /// <summary>
-        /// Read once when the type initializes; if the login list is empty this is null and every
-        /// later UserGuid access throws.
+        /// Read again each time a chat is opened with an item, so it follows the current login; if
+        /// the login list is empty this is null and every later UserGuid access throws.
         /// </summary>
         private static LoginEntity userEntity = new LoginService().GetList().FirstOrDefault();
         private static SfListView _listView;
@@ -154,6 +154,7 @@ namespace QuataNo.ViewModels
         {
             _item = item;
             _listView = listView;
+            userEntity = new LoginService().GetList().FirstOrDefault();
             InitializeSendCommand();
             GenerateSource();
             websocket = new WebSocketViewModel(new ReceiveCallBackEventHandler(ReceiveCallBackEvent), new SendCallBackEventHandler(SendCallBackEvent), userEntity.UserGuid, _item.KeyGuid.ToString(), MessageInfo, null);
