@@ -109,12 +109,10 @@ namespace QuataNo.ViewModels.DZBH
                 {
                     IsBusy = true;
                     await System.Threading.Tasks.Task.Delay(1000);
-                    int count = TradeInfoNtts.Count;
-                    // A page holds at most p (5) rows, so an empty list or a count not divisible
-                    // by 5 means the last page came back short and nothing remains; e.g. 12 items
-                    // means page 3 was partial. An exact multiple such as 10 still requests one
-                    // more page.
-                    if(count ==0 || count % p != 0)
+                    // A page holds at most p (5) rows, so when the last page fetched from the
+                    // server came back with fewer than 5 rows nothing remains; a full page still
+                    // requests one more page.
+                    if(_tempNtts.Count < p)
                     {
                         Xamarin.Forms.DependencyService.Get<IToast>().ShortAlert("数据已全部加载");
                         return;
@@ -245,8 +243,7 @@ namespace QuataNo.ViewModels.DZBH
             {
                 _tempNtts = JsonConvert.DeserializeObject<ObservableCollection<TradeInfoEntity>>(list.data.ToString());
                 // Only rows whose bid opening is still after the server's clock are shown, so a
-                // page of 5 can add fewer than 5 items and make the next load-more report
-                // everything loaded early.
+                // page of 5 can add fewer than 5 items.
                 _tempNtts.Where(t => t.date_KP > t.ServerTime).ForEach(t => TradeInfoNtts.Add(t));
             }
             else if (list.status == "104")
