@@ -28,22 +28,21 @@ namespace QuataNo.ViewModels
             IsFinish = false;
             AddCharCommand = new Command<string>((key) =>
             {
-                // IsFinish is computed before the append. After the sixth key the length is 6 but
-                // IsFinish is still false; it turns true on the next press, which adds nothing.
-                IsFinish = this.inputString.Length == 6;
+                // IsFinish is computed after the append, so it turns true on the sixth key.
                 if (this.inputString.Length < 6)
                 {
                     this.InputString += key;
-                    // The list is changed in place, so no DisplayTexts notification fires here.
-                    DisplayTexts.Add(new DisplayText { Text = key });
+                    // A new list is assigned, so the DisplayTexts setter raises its notification.
+                    DisplayTexts = new List<DisplayText>(DisplayTexts) { new DisplayText { Text = key } };
                 }
+                IsFinish = this.inputString.Length == 6;
             });
             DeleteCharCommand = new Command(() =>
             {
                 // This relies on the CanExecute below keeping the length above zero, so Substring
-                // and RemoveAt never run on an empty input.
+                // and GetRange never run on an empty input.
                 this.InputString = this.InputString.Substring(0, this.InputString.Length - 1);
-                DisplayTexts.RemoveAt(DisplayTexts.Count - 1);
+                DisplayTexts = DisplayTexts.GetRange(0, DisplayTexts.Count - 1);
             },
                 () => this.InputString.Length > 0);
         }
@@ -75,7 +74,7 @@ namespace QuataNo.ViewModels
                 if (displayTexts != value)
                 {
                     this.displayTexts = value;
-                    this.OnPropertyChanged("displayTexts");
+                    this.OnPropertyChanged("DisplayTexts");
                     (this.DeleteCharCommand as Command).ChangeCanExecute();
                 }
             }
@@ -89,7 +88,7 @@ namespace QuataNo.ViewModels
                 if (this.isFinish != value)
                 {
                     this.isFinish = value;
-                    this.OnPropertyChanged("isFinish");
+                    this.OnPropertyChanged("IsFinish");
                 }
             }
         }
