@@ -223,9 +223,9 @@ namespace QuataNo.ViewModels
             // DateTime.MinValue means the start time was never set, so it defaults to midnight at
             // the start of today.
             StartTime = StartTime == DateTime.MinValue ? DateTime.Now.Date : StartTime;
-            // An unset end time becomes the long-date text of today parsed back to midnight, minus
-            // one second. For example, a call on the 5th gives 23:59:59 on the 4th.
-            EndTime = EndTime == DateTime.MinValue ? Convert.ToDateTime(DateTime.Now.ToString("D").ToString()).AddSeconds(-1) : EndTime;
+            // An unset end time becomes the end of today, one second before the next midnight.
+            // For example, a call on the 5th gives 23:59:59 on the 5th.
+            EndTime = EndTime == DateTime.MinValue ? DateTime.Now.Date.AddDays(1).AddSeconds(-1) : EndTime;
             var query = bCodeclass != -1 ? new { StartTime, EndTime, SearchText, _isAll, bCodeclass } :
                                       new { StartTime, EndTime, SearchText, _isAll } as dynamic;
             var result = await InitProListAsync(query);
