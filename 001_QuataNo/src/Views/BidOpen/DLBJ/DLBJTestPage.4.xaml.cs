@@ -37,7 +37,7 @@ namespace QuataNo.Views.BidOpen.DLBJ
             BindingContext = viewModels;
             viewModels.Round_Id = dLBJInfo.Round_Id;
             baseViewModel = new BaseViewModel();
-            viewModels.IsSubmited = true;
+            viewModels.IsSubmited = false;
             viewModels.MxStatus = dLBJInfo.MxStatus;
             viewModels.IsReplenish = dLBJInfo.IsReplenish;  /*是否补单*/
             viewModels.IsRoundRunning = dLBJInfo.IsRoundRunning;
