@@ -98,9 +98,8 @@ namespace QuataNo.Views.BidOpen
 
         protected async void SaveBtnClicked(object sender, EventArgs e)
         {
-            // _viewmodel is null when no questions were loaded, so this check needs the load in
-            // OnAppearing to have found at least one item.
-            if (_viewmodel.IsFinished) return;
+            // _viewmodel is null when no questions were loaded; there is nothing to save then.
+            if (_viewmodel == null || _viewmodel.IsFinished) return;
 
             var param = GetParams();
             param.IsFinal = 0;
@@ -118,7 +117,7 @@ namespace QuataNo.Views.BidOpen
 
         protected async void PostBtnClicked(object sender, EventArgs e)
         {
-            if (_viewmodel.IsFinished) return;
+            if (_viewmodel == null || _viewmodel.IsFinished) return;
 
             bool isnull = false;
             // Stops at the first empty answer; one empty answer is enough to ask for confirmation.
