@@ -764,9 +764,6 @@ namespace QuataNo.Views.BidOpen
                         else
                         {
                             parameters.Add("%" + dir + "%");
-                            // Resetting the industry value means the next rebuild takes the "-1"
-                            // branch for this industry.
-                            SelectedIndustry.Value = "-1";
                         }
                     }
                     else
