@@ -18,6 +18,7 @@ namespace QuataNo.Views.BidOpen
     public partial class NewCBInfoPage : ContentPage
     {
         System.Timers.Timer t = null;
+        private bool _goingToConfirm;
         private readonly BidOpenService _service = new BidOpenService();
         BidOpenModel _bidOpenNtt = new BidOpenModel();
         BidOpenAPIDTO _bidOpenDto = new BidOpenAPIDTO();
@@ -97,7 +98,7 @@ namespace QuataNo.Views.BidOpen
             /*计时器，用于监测流程是否到查看中标结果，已经到的就直接跳转页面*/
             if (t == null)
             {
-                // The timer is created only here, so it is not restarted when the page reappears
+                // The timer is created only here; OnAppearing restarts it when the page reappears
                 // after OnDisappearing stops it.
                 t = new System.Timers.Timer(1000);
                 // Elapsed runs on a thread-pool thread and repeats every second, so a tick can
@@ -134,7 +135,7 @@ namespace QuataNo.Views.BidOpen
                 if (json.FlowID == 5)
                 {
                     // Stop first so later ticks don't queue more navigations. A tick already
-                    // running can still reach this point.
+                    // running can still reach this point, and GoToConfirmPage then does nothing.
                     t.Stop();
                     // Navigation has to happen on the UI thread, not the timer thread.
                     Device.BeginInvokeOnMainThread(() =>
@@ -148,6 +149,11 @@ namespace QuataNo.Views.BidOpen
 
         private async void GoToConfirmPage()
         {
+            if (_goingToConfirm)
+            {
+                return;
+            }
+            _goingToConfirm = true;
             // Both branches replace this page with the confirm page, so Back returns to the page
             // below this one. iOS pushes first and then removes this page; other platforms insert
             // the new page beneath this one and then pop.
@@ -169,6 +175,13 @@ namespace QuataNo.Views.BidOpen
             await Navigation.PopAsync();
         }
 
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            if (t != null)
+                t.Start();
+        }
+
         protected override void OnDisappearing()
         {
             if (t != null)
@@ -185,7 +198,7 @@ namespace QuataNo.Views.BidOpen
         {
             (sender as SfComboBox).Text = "开标信息";
             // The selected text chooses the target page. Entries with no matching case do nothing.
-            var ss = e.Value.ToString();
+            var ss = e.Value?.ToString();
             switch (ss)
             {
                 case "项目详情":
@@ -204,7 +217,7 @@ namespace QuataNo.Views.BidOpen
         private void comboBoxBH_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             (sender as SfComboBox).Text = "标后信息";
-            var ss = e.Value.ToString();
+            var ss = e.Value?.ToString();
             switch (ss)
             {
                 case "中标公告":
