@@ -23,6 +23,7 @@ namespace QuataNo.Views.BidOpen
         private Timer t;
         private DateTime datePbStart;
         private string _appuserkey;
+        private int _navigating;
         /// <summary>
         /// 解密回调
         /// </summary>
@@ -172,7 +173,7 @@ namespace QuataNo.Views.BidOpen
             // decryption.
             BidOpenModel m = new BidOpenModel() { ClassId = "5110", KeyValue = _bidOpenNtt.KeyValue, FlowId = 4, UserGuid=_bidOpenNtt.UserGuid };
             var input1 = _service.GetFlowId(m);
-            if (input1.status == "100")
+            if (input1.status == "100" && System.Threading.Interlocked.Exchange(ref _navigating, 1) == 0)
             {
                 // The timer is stopped before navigating so no later tick queues a second
                 // GoToDecrypt; a tick already running still continues below and may still update
@@ -346,7 +347,7 @@ namespace QuataNo.Views.BidOpen
         {
             (sender as Syncfusion.XForms.ComboBox.SfComboBox).Text = "开标信息";
             // Any other choice only resets the text and does not navigate.
-            switch (e.Value.ToString())
+            switch (e.Value?.ToString())
             {
                 case "项目详情":
                     await Navigation.PushAsync(new BidOpenProjectInfoPage(_bidOpenDto, _bidOpenNtt, _tradeNtt, 3) { Title = _bidOpenDto.ProjectName });
