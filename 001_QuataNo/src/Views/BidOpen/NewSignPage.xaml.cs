@@ -23,6 +23,7 @@ namespace QuataNo.Views.BidOpen
     public partial class NewSignPage : ContentPage
     {
         System.Timers.Timer t;
+        private bool _goingToDecrypt;
         private BidOpenAPIDTO _bidOpenDto = new BidOpenAPIDTO();
         private BidOpenService _service = new BidOpenService();
         private BidOpenModel _bidOpenNtt = new BidOpenModel();
@@ -167,6 +168,11 @@ namespace QuataNo.Views.BidOpen
 
         private async void GoToDecrypt()
         {
+            if (_goingToDecrypt)
+            {
+                return;
+            }
+            _goingToDecrypt = true;
             popupLayout.IsOpen = false;
             // On iOS the decrypt page is pushed and then this page is removed. Elsewhere it is
             // inserted beneath this page, which is then popped. Either way the sign page does not
