@@ -73,6 +73,7 @@ namespace QuataNo.Views
 
             if (bidDto?.SignStatus == "未签到")
             {
+                popupLayout.IsOpen = false;
                 return;
             }
             bidDto.ClassId = bidOpenNtt.ClassId;
