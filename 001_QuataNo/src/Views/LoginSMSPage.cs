@@ -193,7 +193,7 @@ namespace QuataNo.Views
                     }
                     // The four permission checks run in order and all four are always awaited. The
                     // page changes only when every one returns true. Otherwise the user stays here
-                    // with the login button still disabled.
+                    // and the login button is enabled again.
                     var r = await Utils.CheckStorageReadPermission();
                     var w = await Utils.CheckStorageWritePermission();
                     var p = await Utils.CheckPhonePermission();
@@ -211,6 +211,11 @@ namespace QuataNo.Views
                         {
                             await Navigation.PopAsync();
                         }
+                    }
+                    else
+                    {
+                        btn.IsEnabled = true;
+                        DependencyService.Get<IToast>().LongAlert("请授予应用所需权限");
                     }
                 }
                 catch (Exception)
@@ -392,16 +397,32 @@ namespace QuataNo.Views
             ysBtn.IsEnabled = false;
             // The id "-1" selects the service agreement. The second argument to HelpWebViewPage, 1
             // here and 2 for the privacy policy, tells the two documents apart.
-            ApiResult result = await _service.GetNewsById("-1");
-            await Navigation.PushAsync(new HelpWebViewPage(result.data.ToString(), 1));
+            try
+            {
+                ApiResult result = await _service.GetNewsById("-1");
+                await Navigation.PushAsync(new HelpWebViewPage(result.data.ToString(), 1));
+            }
+            catch (Exception)
+            {
+                fwBtn.IsEnabled = true;
+                ysBtn.IsEnabled = true;
+            }
         }
 
         private async void Btnys_Clicked(object sender, EventArgs e)
         {
             fwBtn.IsEnabled = false;
             ysBtn.IsEnabled = false;
-            ApiResult result = await _service.GetNewsById("-2");
-            await Navigation.PushAsync(new HelpWebViewPage(result.data.ToString(), 2));
+            try
+            {
+                ApiResult result = await _service.GetNewsById("-2");
+                await Navigation.PushAsync(new HelpWebViewPage(result.data.ToString(), 2));
+            }
+            catch (Exception)
+            {
+                fwBtn.IsEnabled = true;
+                ysBtn.IsEnabled = true;
+            }
         }
     }
 }
