@@ -26,6 +26,9 @@ namespace QuataNo.Views
 		protected override void OnAppearing()
 		{
 			base.OnAppearing();
+			// Coming back from the login page: load the login data that was missing at construction.
+			if (_lgNtt == null && new LoginService().GetLogin().Result)
+				GetLogin();
 			// Every navigation handler disables all three buttons, so returning to this page must
 			// re-enable them or the page stays dead.
 			usrBtn.IsEnabled = true;
