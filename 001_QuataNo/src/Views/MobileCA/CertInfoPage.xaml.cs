@@ -98,9 +98,13 @@ namespace QuataNo.Views.MobileCA
             if (string.IsNullOrEmpty(_safePin))
             {
                 // The prompt is shown only when no PIN came in through the two-argument
-                // constructor; a cancelled prompt leaves the PIN null and it is still passed on to
-                // enrollment.
+                // constructor; a cancelled prompt stops the download before the seal is created.
                 _safePin = await DisplayPromptAsync("证书下载PIN码", "输入用户PIN", "确定", "取消", maxLength: 6,initialValue: "") ;
+                if (string.IsNullOrEmpty(_safePin))
+                {
+                    downLoadBtn.IsEnabled = true;
+                    return;
+                }
             }
             popupLayout.IsOpen = true;
             var createSealPost = new HttpBaseModel<object>
