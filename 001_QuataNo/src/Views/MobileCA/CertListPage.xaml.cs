@@ -89,6 +89,10 @@ namespace QuataNo.Views.MobileCA
         {
             // Only the first newly added item is used to pick the certificate to open.
             var certUserViewModel = e.AddedItems.FirstOrDefault() as CertUserViewModel;
+            if (certUserViewModel == null)
+            {
+                return;
+            }
             await Navigation.PushAsync(new CertInfoPage(certUserViewModel.CertUserID));
         }
 
