@@ -34,10 +34,11 @@ namespace QuataNo.Views.NewApp
             base.OnAppearing();
             _lgNtt = App.Instance.LoginNtt;
             currAppCorp = App.Instance.AppCorpNtt;
-            appCorps = JsonConvert.DeserializeObject<List<AppCorpEntity>>(_lgNtt.UserCorps ?? "");
+            appCorps = JsonConvert.DeserializeObject<List<AppCorpEntity>>(_lgNtt.UserCorps ?? "") ?? new List<AppCorpEntity>();
             // The current company is matched by name, so it must appear in UserCorps or there is
             // no item to mark.
-            appCorps.Where(a => a.CorpName == currAppCorp.CorpName).FirstOrDefault().IsSelected = true;
+            AppCorpEntity currItem = appCorps.Where(a => a.CorpName == currAppCorp.CorpName).FirstOrDefault();
+            if (currItem != null) currItem.IsSelected = true;
             //显示数据，降序
             corpListView.ItemsSource = appCorps.OrderByDescending(a => a.LastUpdateTime);
         }
@@ -130,6 +131,7 @@ namespace QuataNo.Views.NewApp
             _lgNtt.UserGuid = string.Empty;
             //BindGGZYUser来保存登录身份
             BindGGZYUser(_cuNtt?.CertUserID);
+            _loginSer.Save(_lgNtt);
             ShowItoasMsg("公司已切换为", corp.CorpName);
 
         }
