@@ -62,12 +62,15 @@ namespace QuataNo.Views.NewApp.DZBH
         {
             base.OnAppearing();
             // The list is fetched again every time the page appears, including on return from the
-            // provider details page, and the new list replaces the old one.
+            // provider details page, and on success the new list replaces the old one.
             var res_res = await _service.GuaranteeOrg(new HttpBaseModel<object>() { AppUserKey = _tradeNtt.loginEntity.AppUserKey, Data = new { OrgLevel = "01", ApplyClient = "APP" } });
             // The response Data is turned back into text and then deserialized into the product
             // list the cards bind to.
-            _guaranteeProductNtts = JsonConvert.DeserializeObject<List<GuaranteeProductEntity>>(res_res.Data.ToString());
-            prodectList.ItemsSource = _guaranteeProductNtts;
+            if (res_res.Result)
+            {
+                _guaranteeProductNtts = JsonConvert.DeserializeObject<List<GuaranteeProductEntity>>(res_res.Data.ToString());
+                prodectList.ItemsSource = _guaranteeProductNtts;
+            }
         }
 
         private async void OnBackButtonClicked(object sender, EventArgs e)
