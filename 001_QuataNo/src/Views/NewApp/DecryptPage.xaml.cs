@@ -23,7 +23,7 @@ namespace QuataNo.Views.NewApp
         readonly ICertService _icertServ = DependencyService.Get<ICertService>();
         private string _decryptData;
         private string _decrptEntity;
-        private Dictionary<string, string> _decDic = new Dictionary<string, string>();
+        private Dictionary<string, string> _decDic;
         private BidOpenDecrptModel _model = new BidOpenDecrptModel();
         private readonly IToast _itoast = DependencyService.Get<IToast>();
         private LoginEntity _lgNtt;
