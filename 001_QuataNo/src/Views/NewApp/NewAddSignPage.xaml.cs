@@ -48,7 +48,7 @@ namespace QuataNo.Views.NewApp
         { 
             // The seal kind string picks which lookup runs. Any value other than these two
             // literals leaves the list empty and the page shows no cards.
-            if(_signName=="个人印章")
+            if(_signName=="个人印章" && lgNtt != null)
             {
                 QrspService qrspService = new QrspService();
                 ApiRsltModel apiRslt = qrspService.GetUserSign(lgNtt.AppUserKey, lgNtt.AppUserKey);
