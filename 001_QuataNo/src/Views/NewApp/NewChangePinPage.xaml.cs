@@ -39,7 +39,7 @@ namespace QuataNo.Views.NewApp
                 {
                     _cuNttList = App.Instance.CertUserNtts;
                     // Only the first certificate user is used; with a null or empty list this
-                    // stays null and submitting would fail on _cuNtt.CertUserID.
+                    // stays null and submitting shows an alert instead of changing the PIN.
                     _cuNtt = _cuNttList?.FirstOrDefault();
                 }
                 catch (Exception exception)
@@ -68,6 +68,11 @@ namespace QuataNo.Views.NewApp
             // Both PINs must be exactly six characters; digits are not checked here.
             if (isValidLength && !string.IsNullOrEmpty(newPin) && !string.IsNullOrEmpty(oldPin))
             {
+                if (_cuNtt == null)
+                {
+                    _itoast.LongAlert("未找到证书用户");
+                    return;
+                }
                 var setUser = await _icertSdkServ.SetUser(_cuNtt.CertUserID); //2021/12/16  初始化用户
                 if (setUser.Result)
                 {
