@@ -14,8 +14,8 @@ namespace QuataNo.Views.NewApp
         async void OpenChat(Messages msg)
         {
             // This text test runs before the type test, so a reply message of any type opens the
-            // defence-reply page. MessageText is read without a null check here.
-            if (msg.MessageText.Contains("答辩"))
+            // defence-reply page. A null MessageText is treated as not matching.
+            if (msg.MessageText?.Contains("答辩") == true)
             {
                 await Navigation.PushAsync(new EvaluationReply(msg));
             }
