@@ -46,6 +46,14 @@ namespace QuataNo.Tests
             File.WriteAllBytes(video, new byte[] { 0, 0, 0, 0x18, 0x66, 0x74, 0x79, 0x70, 0xFF, 0xD8, 0xFF, 0xE0, 1, 2, 0xFF, 0xD9 });
             try
             {
+                using (var home = new Handset())
+                {
+                    home.Login(Lina);
+                    home.Tap("扫一扫");
+                    home.Has("请先进行实名认证");
+                    home.Tap("开标"); // the home buttons take taps again
+                    home.Has("== NewTradeInfoPage");
+                }
                 using var phone = IdentityEntered(LinaId);
                 phone.Has("== UserAuthVideoPage");
                 phone.Tap("开 始 录 制");

@@ -360,6 +360,7 @@ namespace QuataNo.Views.NewApp
             //先进行实名认证
             if (_lgNtt.IsAuth != "1") {
                 _itoast.ShortAlert("请先进行实名认证");
+                EnableBtn(true);
                 return;
             }
             if (Device.RuntimePlatform == "iOS")
@@ -398,6 +399,7 @@ namespace QuataNo.Views.NewApp
                     await Navigation.PushModalAsync(scanPage);
                 }
                 else {
+                    EnableBtn(true);
                     _itoast.LongAlert("请手动开启摄像机权限");
                 }
                 
@@ -502,7 +504,7 @@ namespace QuataNo.Views.NewApp
 
         private void BindGGZYUser(string certUserID)
         {
-            if (string.IsNullOrEmpty(_lgNtt.UserGuid) && _cuNtt != null ||string.IsNullOrEmpty(_lgNtt.DogId))
+            if (_lgNtt != null && (string.IsNullOrEmpty(_lgNtt.UserGuid) && _cuNtt != null ||string.IsNullOrEmpty(_lgNtt.DogId)))
             {
                 var loginSer = new LoginHttpService();
                 var rslt = loginSer.GGZYUserEntity(new { AppUserKey = certUserID, UserAccount = certUserID });//获取绑定信息
