@@ -72,6 +72,10 @@ namespace QuataNo.Views.NewApp
             {
                 _itoast.LongAlert("重置PIN码:两次输入PIN码不一致");
             }
+            else if (_cuNtt == null)
+            {
+                _itoast.LongAlert("重置PIN码:未找到证书用户");
+            }
             else
             {
                 var setUser = await _icertSdkServ.SetUser(_cuNtt.CertUserID);
