@@ -111,7 +111,7 @@ namespace QuataNo.Views.NewApp
             }.LoadDataTemplate;
             corpList.ItemTemplate = corpTemplate;
             corpContent.Children.Add(corpList);
-            corpContent.Children.Add(CreateEmptyState("CorpSealIsEmpty"));
+            corpContent.Children.Add(CreateEmptyState("CorpSealIsEmpty"), 0, 1);
 
             corpTab.Content = corpContent;
             tabView.Items.Add(corpTab);
