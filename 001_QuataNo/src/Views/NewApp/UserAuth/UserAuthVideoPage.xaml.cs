@@ -160,6 +160,8 @@ namespace QuataNo.Views.NewApp.UserAuth
             catch (Exception e)
             {
                 Console.WriteLine(e.ToString());
+                popupLayout.IsOpen = false;
+                _itoast.LongAlert("认证失败, 请稍后重试");
             }
         }
 
