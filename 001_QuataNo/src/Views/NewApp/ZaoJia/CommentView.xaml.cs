@@ -33,7 +33,7 @@ namespace QuataNo.Views.NewApp.ZaoJia
                 // of the item.
                 itemGrid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(1) });
                 itemGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
-                itemGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1) });
+                itemGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
 
                 var profileImage = new Image
                 {
@@ -43,7 +43,7 @@ namespace QuataNo.Views.NewApp.ZaoJia
                     HorizontalOptions = LayoutOptions.Center,
                     VerticalOptions = LayoutOptions.Start
                 };
-                // The picture sits in column 1, which is one unit wide, while the content stack is
+                // The picture sits in column 1, which sizes to the picture, while the content stack is
                 // added to column 0 without a column set; changing either width changes how the
                 // picture and the text share the row.
                 Grid.SetColumn(profileImage, 1);
