@@ -33,6 +33,9 @@ namespace QuataNo.Views.NewApp.ZaoJia
         public UpLoadPicPage(string number)
         {
             InitializeComponent();
+            picViewModel = new PicViewModel();
+            BindingContext = picViewModel;
+            picList.ItemsSource = mediaNodes;
         }
         /// <summary>
         /// Both collections are cleared and the list is bound to this page's own mediaNodes.
@@ -74,6 +77,8 @@ namespace QuataNo.Views.NewApp.ZaoJia
             {
                 Device.BeginInvokeOnMainThread(async () =>
                 {
+                    try
+                    {
                     popupLayout.IsOpen = true;
                     const string url = "http://erp.example/portal/api/v1/Gczj/UploadBinary";
 
@@ -99,6 +104,12 @@ namespace QuataNo.Views.NewApp.ZaoJia
                     popupLayout.IsOpen = false;
                     _itoast.LongAlert("上传成功");
                     await Navigation.PopAsync();
+                    }
+                    catch (Exception)
+                    {
+                        popupLayout.IsOpen = false;
+                        _itoast.LongAlert("上传失败");
+                    }
                 });
             }
             else
@@ -163,6 +174,8 @@ namespace QuataNo.Views.NewApp.ZaoJia
                     var bytes = new byte[stream.Length];
                     stream.Read(bytes, 0, bytes.Length);
                     stream.Seek(0, SeekOrigin.Begin);
+                    Device.BeginInvokeOnMainThread(() =>
+                    {
                     mediaNodes.Add(new MediaNode
                     {
                         Id = node.Id,
@@ -172,6 +185,7 @@ namespace QuataNo.Views.NewApp.ZaoJia
                         FileName = $"{node.Id}.png",
                     });
                     picViewModel.MediaNodes = mediaNodes;
+                    });
                 }
             });
         }
@@ -190,6 +204,8 @@ namespace QuataNo.Views.NewApp.ZaoJia
                 stream.Seek(0, SeekOrigin.Begin);
 
 
+                Device.BeginInvokeOnMainThread(() =>
+                {
                 mediaNodes.Add(new MediaNode
                 {
                     Id = node.Id,
@@ -200,6 +216,7 @@ namespace QuataNo.Views.NewApp.ZaoJia
                     IsVideo = true,
                 });
                 picViewModel.MediaNodes = mediaNodes;
+                });
             });
         }
 
