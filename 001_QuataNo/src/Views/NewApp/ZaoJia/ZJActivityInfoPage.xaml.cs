@@ -53,6 +53,11 @@ namespace QuataNo.Views.NewApp.ZaoJia
             });
 
             _activityNode = await _cuhServ.GetQDListAsync(node.Id);
+            _qdList = _activityNode.data;
+            if (tappedItemData != null)
+            {
+                tappedItemData = _qdList.FirstOrDefault(x => x.Id == tappedItemData.Id) ?? tappedItemData;
+            }
 
             // Returning from the upload page runs this again, so the last tapped item's images are
             // reloaded. The count and buttons change only when at least one image comes back.
