@@ -43,7 +43,7 @@ namespace QuataNo.Views.NewApp.ZaoJia
 
                 period = await _cuhServ.GetPeriodList();
                 var resolutionList = new List<string>();
-                if (period.Result)
+                if (period.Result && period.data.Any())
                 {
                     period.data.ForEach(x => { resolutionList.Add(x.Title); });
                     comboBox.ComboBoxSource = resolutionList;
