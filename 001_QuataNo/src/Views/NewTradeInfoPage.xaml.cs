@@ -97,13 +97,13 @@ namespace QuataNo.Views
                     break;
                 case "近1个月":
                     s_time = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString("yyyy-MM-dd"));
-                    // Ends one second before today's midnight, so items from today fall outside
+                    // Ends one second before the next midnight, so items from today fall inside
                     // the last-month and last-three-months ranges.
-                    e_time = Convert.ToDateTime(DateTime.Now.ToString("D").ToString()).AddSeconds(-1);
+                    e_time = Convert.ToDateTime(DateTime.Now.AddDays(1).ToString("D").ToString()).AddSeconds(-1);
                     break;
                 case "近3个月":
                     s_time = Convert.ToDateTime(DateTime.Now.AddMonths(-3).ToString("yyyy-MM-dd"));
-                    e_time = Convert.ToDateTime(DateTime.Now.ToString("D").ToString()).AddSeconds(-1);
+                    e_time = Convert.ToDateTime(DateTime.Now.AddDays(1).ToString("D").ToString()).AddSeconds(-1);
                     break;
             }
             tradeViewModel.StartTime = s_time;
