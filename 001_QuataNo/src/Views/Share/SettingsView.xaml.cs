@@ -36,7 +36,7 @@ namespace QuataNo.Views.Share
             comboboxS.Text = "评标交互";
             // Case labels must match the strings in the XAML ComboBoxSource exactly; an unmatched
             // entry is silently ignored.
-            switch (e.Value.ToString())
+            switch (e.Value?.ToString())
             {
                 case "多轮报价":
                     // Page title always comes from BidOpenDto.ProjectName, so BidOpenDto must be
@@ -59,7 +59,7 @@ namespace QuataNo.Views.Share
         {
             var comboboxS = sender as SfComboBox;
             comboboxS.Text = "开标信息";
-            switch (e.Value.ToString())
+            switch (e.Value?.ToString())
             {
                 case "项目详情":
                     await Navigation.PushAsync(new BidOpenProjectInfoPage(BidOpenDto, BidOpenNtt, TradeNtt, flag) { Title = BidOpenDto.ProjectName });
@@ -94,7 +94,7 @@ namespace QuataNo.Views.Share
         {
             var comboboxS = sender as SfComboBox;
             comboboxS.Text = "标后信息";
-            switch (e.Value.ToString())
+            switch (e.Value?.ToString())
             {
                 case "中标公告":
                     DependencyService.Get<IToast>().LongAlert("中标公告功能即将上线");
