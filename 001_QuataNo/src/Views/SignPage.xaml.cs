@@ -23,7 +23,7 @@ namespace QuataNo.Views
             // the UI thread.
             Device.BeginInvokeOnMainThread(() => {
                 //每秒钟判断，是否已经到开标开始时间datePbStart，到了即关闭从定时器，绑定投标单位签到数据列表
-                if (datePbStart < DateTime.Now) {
+                if (datePbStart != DateTime.MinValue && datePbStart < DateTime.Now) {
                     // Stopping first keeps later ticks from binding the list and switching stacks
                     // again.
                     t.Stop();
