@@ -179,7 +179,7 @@ namespace QuataNo.Views
 						Navigation.PopAsync();
 						return;
 					}
-					var querystrings = GetQueryString(nowUrl);
+					var querystrings = GetQueryString(new Uri(nowUrl).Query);
 					string code = querystrings["code"];
 					BidOpenService service = new BidOpenService();
 					if (code == "200")
@@ -325,7 +325,7 @@ namespace QuataNo.Views
 
 					if (isEncoded)
 					{
-						result[MyUrlDeCode(key, encoding)] = MyUrlDeCode(value, encoding);
+						result[MyUrlDeCode(key, encoding)] = value == null ? null : MyUrlDeCode(value, encoding);
 					}
 					else
 					{
@@ -351,7 +351,7 @@ namespace QuataNo.Views
 				string code = System.Web.HttpUtility.UrlDecode(str.ToUpper(), utf8);
 				//将已经解码的字符再次进行编码.
 				string encode = System.Web.HttpUtility.UrlEncode(code, utf8).ToUpper();
-				if (str == encode)
+				if (str.ToUpper() == encode)
 					encoding = System.Text.Encoding.UTF8;
 				else
 					encoding = System.Text.Encoding.GetEncoding("gb2312");
