@@ -23,6 +23,27 @@ namespace QuataNo.Droid.Renderer
 
         public HybridWebView webView;
 
+        protected override FormsWebViewClient GetWebViewClient()
+        {
+            return new JavascriptWebViewClient(this, JavaScriptFunction);
+        }
+
+        private class JavascriptWebViewClient : FormsWebViewClient
+        {
+            readonly string javascript;
+
+            public JavascriptWebViewClient(HybridWebViewRenderer renderer, string javascript) : base(renderer)
+            {
+                this.javascript = javascript;
+            }
+
+            public override void OnPageFinished(Android.Webkit.WebView view, string url)
+            {
+                base.OnPageFinished(view, url);
+                view.EvaluateJavascript(javascript, null);
+            }
+        }
+
         protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.WebView> e)
         {
             void InjectJS(string script)

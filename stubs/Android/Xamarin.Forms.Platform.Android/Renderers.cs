@@ -111,5 +111,22 @@ namespace Xamarin.Forms.Platform.Android
         public WebViewRenderer() : base(global::Android.App.Application.Context)
         {
         }
+
+        /// <summary>The native web view gets its client from GetWebViewClient when it is made.</summary>
+        protected override global::Android.Webkit.WebView CreateNativeControl()
+        {
+            var webView = base.CreateNativeControl();
+            webView.SetWebViewClient(GetWebViewClient());
+            return webView;
+        }
+
+        protected virtual FormsWebViewClient GetWebViewClient() => new FormsWebViewClient(this);
+    }
+
+    public class FormsWebViewClient : global::Android.Webkit.WebViewClient
+    {
+        public FormsWebViewClient(WebViewRenderer renderer)
+        {
+        }
     }
 }

@@ -49,6 +49,15 @@ namespace Android.Webkit
     {
         [Obsolete]
         public virtual bool ShouldOverrideUrlLoading(WebView view, string url) => false;
+
+        public virtual void OnPageFinished(WebView view, string url)
+        {
+        }
+    }
+
+    public interface IValueCallback
+    {
+        void OnReceiveValue(Java.Lang.Object value);
     }
 
     [Register("android/webkit/WebView", DoNotGenerateAcw = true)]
@@ -73,7 +82,15 @@ namespace Android.Webkit
             if (url.StartsWith("javascript:", StringComparison.OrdinalIgnoreCase))
                 return;
             if (WebViewClient == null || !WebViewClient.ShouldOverrideUrlLoading(this, url))
+            {
                 Url = url;
+                WebViewClient?.OnPageFinished(this, url);
+            }
+        }
+
+        /// <summary>Scripts have no engine to run in here, as with "javascript:" URLs.</summary>
+        public void EvaluateJavascript(string script, IValueCallback resultCallback)
+        {
         }
 
         public void AddJavascriptInterface(Java.Lang.Object obj, string interfaceName) => JavascriptInterfaces[interfaceName] = obj;
