@@ -3,17 +3,17 @@ using Android.Net;
 using Android.Webkit;
 using System;
 using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
 
 namespace QuataNo.Droid.Renderer
 {
     /// <summary>
-    /// Shares its name with the platform class it extends, so the base type must be written fully
-    /// qualified.
+    /// Extends the Forms client, so the page still hears Navigating and Navigated.
     /// </summary>
-    public class WebViewClient : Android.Webkit.WebViewClient
+    public class WebViewClient : FormsWebViewClient
     {
         private Context _context;
-        public WebViewClient(Context context)
+        public WebViewClient(Context context, WebViewRenderer renderer) : base(renderer)
         {
             _context = context;
         }
