@@ -33,7 +33,7 @@ namespace QuataNo.Droid.Renderer
 
             // The channels are weighted by the luma coefficients 0.299, 0.587 and 0.114, and the
             // result is truncated to an int.
-            int value = (int)((color.R * 0.299 + color.G * 0.587 + color.B * 0.114));
+            int value = (int)((color.R * 0.299 + color.G * 0.587 + color.B * 0.114) * 255);
             if (value >= 192)
             {
                 SetDarkMode(CrossCurrentActivity.Current.Activity);
