@@ -37,7 +37,14 @@ namespace QuataNo.Droid.Renderer
                 // "alipay".
                 intent.SetData(Android.Net.Uri.Parse(url));
 
-                _context.StartActivity(intent);
+                try
+                {
+                    _context.StartActivity(intent);
+                }
+                catch (ActivityNotFoundException)
+                {
+                    // No installed app handles this scheme.
+                }
 
                 // Returning true tells the WebView not to load the URL itself.
                 return true;
