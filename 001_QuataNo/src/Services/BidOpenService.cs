@@ -830,9 +830,9 @@ namespace QuataNo.Services
             try
             {
                 // The raw-string overload of PostAsync is used here, and the reply text is parsed
-                // into ApiRsltModel. If parsing yields null, null is returned, and the new object
-                // created above is lost.
-                result = JsonConvert.DeserializeObject<ApiRsltModel>(await PostAsync(baseUrl, JsonConvert.SerializeObject(model), ""));
+                // into ApiRsltModel. If parsing yields null, the new object created above is
+                // returned.
+                result = JsonConvert.DeserializeObject<ApiRsltModel>(await PostAsync(baseUrl, JsonConvert.SerializeObject(model), "")) ?? result;
             }
             catch (Exception ex)
             {
@@ -855,7 +855,7 @@ namespace QuataNo.Services
             try
             {
                 // Same raw post and parse as GuaranteeBid. Only the endpoint differs.
-                result = JsonConvert.DeserializeObject<ApiRsltModel>(await PostAsync(baseUrl, JsonConvert.SerializeObject(model), ""));
+                result = JsonConvert.DeserializeObject<ApiRsltModel>(await PostAsync(baseUrl, JsonConvert.SerializeObject(model), "")) ?? result;
             }
             catch (Exception ex)
             {
@@ -876,7 +876,7 @@ namespace QuataNo.Services
             try
             {
                 // Same raw post and parse as GuaranteeBid. Only the endpoint differs.
-                result = JsonConvert.DeserializeObject<ApiRsltModel>(await PostAsync(baseUrl, JsonConvert.SerializeObject(model), ""));
+                result = JsonConvert.DeserializeObject<ApiRsltModel>(await PostAsync(baseUrl, JsonConvert.SerializeObject(model), "")) ?? result;
             }
             catch (Exception ex)
             {
@@ -896,7 +896,7 @@ namespace QuataNo.Services
 
             try
             {
-                result = JsonConvert.DeserializeObject<ApiRsltModel>(await PostAsync(baseUrl, JsonConvert.SerializeObject(model), ""));
+                result = JsonConvert.DeserializeObject<ApiRsltModel>(await PostAsync(baseUrl, JsonConvert.SerializeObject(model), "")) ?? result;
             }
             catch (Exception ex)
             {
