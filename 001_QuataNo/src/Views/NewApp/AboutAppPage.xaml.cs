@@ -43,8 +43,17 @@ namespace QuataNo.Views.NewApp
             aboutAppBtn.IsEnabled = false;
             // The "-2" id asks the server for the privacy policy; the 2 passed on marks the page
             // kind.
-            var result =  await new BidOpenService().GetNewsById("-2");
-            await Navigation.PushAsync(new HelpWebViewPage(result.data.ToString(), 2));
+            try
+            {
+                var result =  await new BidOpenService().GetNewsById("-2");
+                await Navigation.PushAsync(new HelpWebViewPage(result.data.ToString(), 2));
+            }
+            catch (Exception)
+            {
+                fwxyBtn.IsEnabled = true;
+                ysBtn.IsEnabled = true;
+                aboutAppBtn.IsEnabled = true;
+            }
         }
 
         private async void FwxyBtnClicked(object sender, EventArgs e)
@@ -52,8 +61,17 @@ namespace QuataNo.Views.NewApp
             fwxyBtn.IsEnabled = false;
             ysBtn.IsEnabled = false;
             aboutAppBtn.IsEnabled = false;
-            var result = await new BidOpenService().GetNewsById("-1");
-            await Navigation.PushAsync(new HelpWebViewPage(result.data.ToString(), 1));
+            try
+            {
+                var result = await new BidOpenService().GetNewsById("-1");
+                await Navigation.PushAsync(new HelpWebViewPage(result.data.ToString(), 1));
+            }
+            catch (Exception)
+            {
+                fwxyBtn.IsEnabled = true;
+                ysBtn.IsEnabled = true;
+                aboutAppBtn.IsEnabled = true;
+            }
         }
 
         private async void aboutAppBtnClicked(object sender, EventArgs e)
