@@ -5,7 +5,7 @@ namespace QuataNo.Views.BidOpen
 {
     public partial class NewCBInfoPage : ContentPage
     {
-        private sealed partial class nk
+        private sealed partial class HeaderRowsTemplate
         {
             internal object[] parentValues;
 

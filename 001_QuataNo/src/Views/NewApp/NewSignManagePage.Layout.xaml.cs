@@ -238,10 +238,10 @@ namespace QuataNo.Views.NewApp
         {
             internal object[] parentValues;
             internal NewSignManagePage root;
-            internal object LoadDataTemplate() => new gw { parentValues = parentValues }.LoadDataTemplate();
+            internal object LoadDataTemplate() => new PersonSealCell { parentValues = parentValues }.LoadDataTemplate();
         }
 
-        private sealed partial class gw
+        private sealed partial class PersonSealCell
         {
             internal object[] parentValues;
         }

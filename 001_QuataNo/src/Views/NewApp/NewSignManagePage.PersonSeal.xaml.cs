@@ -7,7 +7,7 @@ namespace QuataNo.Views.NewApp
 {
     public partial class NewSignManagePage : ContentPage
     {
-        private sealed partial class gw
+        private sealed partial class PersonSealCell
         {
             /// <summary>
             /// Builds one list cell per item. Colours, the arrow glyph and its font come from

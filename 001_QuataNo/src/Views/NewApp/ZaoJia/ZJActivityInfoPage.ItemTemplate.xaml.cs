@@ -8,7 +8,7 @@ namespace QuataNo.Views.NewApp.ZaoJia
 {
     public partial class ZJActivityInfoPage : ContentPage
     {
-        private sealed partial class iu
+        private sealed partial class ItemTemplate
         {
             /// <summary>
             /// Builds one list row in code: a frame around a two-row grid. Row 0 is the

@@ -173,10 +173,10 @@ namespace QuataNo.Views.NewApp.ZaoJia
         {
             internal object[] parentValues;
             internal ZJActivityInfoPage root;
-            internal object LoadDataTemplate() => new iu { parentValues = parentValues, root = root }.LoadDataTemplate();
+            internal object LoadDataTemplate() => new ItemTemplate { parentValues = parentValues, root = root }.LoadDataTemplate();
         }
 
-        private sealed partial class iu
+        private sealed partial class ItemTemplate
         {
             internal object[] parentValues;
             internal ZJActivityInfoPage root;
