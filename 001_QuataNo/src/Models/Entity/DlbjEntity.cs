@@ -524,16 +524,13 @@ namespace QuataNo.Models.Entity
             }
         }
 
-        bool _isCanSubmit;
-        /// <summary>
-        /// The name differs from its backing field _isCanSubmit; bindings use IsSubmited.
-        /// </summary>
+        bool _isSubmited;
         public bool IsSubmited
         {
-            get { return _isCanSubmit; }
+            get { return _isSubmited; }
             set
             {
-                _isCanSubmit = value;
+                _isSubmited = value;
                 OnPropertyChanged();
                 OnPropertyChanged(nameof(RoundStatusStr));
             }
