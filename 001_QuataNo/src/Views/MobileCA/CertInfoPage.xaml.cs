@@ -153,7 +153,7 @@ namespace QuataNo.Views.MobileCA
                     UserGuid = _loginNtt.AppUserKey,
                     Text = result3.Result ? "下载证书成功" : "下载证书失败",
                     MessageTitle = "下载证书结果",
-                    MessageType = 40
+                    MessageType = (int)Models.BidOpenModel.MessageType.证书消息
                     }
                 );
                 // The page is left after any outcome of a successful seal post, so the retry path

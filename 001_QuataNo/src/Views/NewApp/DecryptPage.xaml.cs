@@ -123,7 +123,7 @@ namespace QuataNo.Views.NewApp
                 UserGuid = _lgNtt.AppUserKey,
                 Text = _model.ProjectName + sucContent,
                 MessageTitle = "解密投标文件",
-                MessageType = 40
+                MessageType = (int)MessageType.证书消息
             });
 
             if (_dataCallBackEvent != null)

@@ -86,7 +86,7 @@ namespace QuataNo.Views.NewApp
                     // The inbox message is sent whether the change succeeded or failed; only its
                     // text differs.
                     await bidservice
-                        .SendUserMessage(new MessageInput() { UserGuid = _lgNtt.AppUserKey, Text = pinr.Result ? "修改PIN码成功" : "修改PIN码失败", MessageTitle = "修改PIN码结果", MessageType = 30 });
+                        .SendUserMessage(new MessageInput() { UserGuid = _lgNtt.AppUserKey, Text = pinr.Result ? "修改PIN码成功" : "修改PIN码失败", MessageTitle = "修改PIN码结果", MessageType = (int)MessageType.用户消息 });
                 }
                 // The page closes even when SetUser fails, with no message shown.
                 await Navigation.PopAsync();

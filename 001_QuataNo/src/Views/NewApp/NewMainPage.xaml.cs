@@ -248,7 +248,7 @@ namespace QuataNo.Views.NewApp
                         UserGuid = _lgNtt.AppUserKey, 
                         Text = yesOk ? "加密投标文件成功" : "加密投标文件失败", 
                         MessageTitle = "加密投标文件结果",  
-                        MessageType = 40 
+                        MessageType = (int)MessageType.证书消息 
                     });
                     break;
                 case "7":

@@ -92,7 +92,7 @@ namespace QuataNo.Views.NewApp
                     // The message records the outcome even on failure; the page pops either way.
                     msgInput.Text = optRet.Result ? "重置PIN码成功" : "重置PIN码失败";
                     msgInput.MessageTitle = "重置PIN码结果";
-                    msgInput.MessageType = 30;
+                    msgInput.MessageType = (int)MessageType.用户消息;
                     await boServ.SendUserMessage(msgInput);
 
                     await Navigation.PopAsync();

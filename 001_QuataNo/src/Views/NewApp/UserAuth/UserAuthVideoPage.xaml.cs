@@ -150,7 +150,7 @@ namespace QuataNo.Views.NewApp.UserAuth
                         UserGuid = App.Instance.LoginNtt.AppUserKey,
                         Text = "实名认证成功",
                         MessageTitle = "实名认证结果",
-                        MessageType = 30
+                        MessageType = (int)Models.BidOpenModel.MessageType.实名认证结果
                     });
                 }
 
