@@ -30,7 +30,7 @@ namespace QuataNo.Views.NewApp
             }
         }
 
-        object LoadDataTemplate()
+        object LoadBusyIndicatorTemplate()
         {
             var indicatorView = new ActivityIndicator
             {
@@ -46,7 +46,7 @@ namespace QuataNo.Views.NewApp
             return indicatorView;
         }
 
-        object LoadDataTemplate1()
+        object LoadPinHeaderTemplate()
         {
             var corpLabel = new Label
             {
@@ -80,7 +80,7 @@ namespace QuataNo.Views.NewApp
             return layout;
         }
 
-        object LoadDataTemplate2()
+        object LoadPinContentTemplate()
         {
             var pinView = new PinView();
             // PinInputFinish runs once the PIN is fully entered.

@@ -47,9 +47,9 @@ namespace QuataNo.Views.NewApp
         public NewMainPage()
         {
             InitializeComponent();
-            popupLayout.PopupView.ContentTemplate = new DataTemplate(LoadDataTemplate);
-            pinLayout.PopupView.HeaderTemplate = new DataTemplate(LoadDataTemplate1);
-            pinLayout.PopupView.ContentTemplate = new DataTemplate(LoadDataTemplate2);
+            popupLayout.PopupView.ContentTemplate = new DataTemplate(LoadBusyIndicatorTemplate);
+            pinLayout.PopupView.HeaderTemplate = new DataTemplate(LoadPinHeaderTemplate);
+            pinLayout.PopupView.ContentTemplate = new DataTemplate(LoadPinContentTemplate);
 
             _scanService.QRHandlerAction += QRHandlerAction;
             _scanService.QRResultAction += QRResultAction;
