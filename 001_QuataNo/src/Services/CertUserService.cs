@@ -89,7 +89,7 @@ namespace QuataNo.Services
                 }
                 // ResultValue holds the HTTP response model; it is turned back into JSON so that
                 // CURsltParse can read it as an ApiRsltModel.
-                result = CURsltParse(JsonConvert.SerializeObject(cuRslt.ResultValue).ToString());
+                result = CURsltParse(JsonConvert.SerializeObject(cuRslt.ResultValue));
                 if (!result.Result)
                 {
                     return result;

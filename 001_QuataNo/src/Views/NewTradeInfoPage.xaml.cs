@@ -82,28 +82,28 @@ namespace QuataNo.Views
                     // "D" drops the time part, so the range runs from one second before midnight
                     // 20 years back to one second before midnight on the same day next month, e.g.
                     // from 5 March to 4 April 23:59:59.
-                    s_time = Convert.ToDateTime(DateTime.Now.AddYears(-20).ToString("D").ToString()).AddSeconds(-1);
-                    e_time = Convert.ToDateTime(DateTime.Now.AddMonths(1).ToString("D").ToString()).AddSeconds(-1);
+                    s_time = Convert.ToDateTime(DateTime.Now.AddYears(-20).ToString("D")).AddSeconds(-1);
+                    e_time = Convert.ToDateTime(DateTime.Now.AddMonths(1).ToString("D")).AddSeconds(-1);
                     break;
                 case "今天":
                     s_time = DateTime.Now.Date;
-                    e_time = Convert.ToDateTime(DateTime.Now.AddDays(1).ToString("D").ToString()).AddSeconds(-1);
+                    e_time = Convert.ToDateTime(DateTime.Now.AddDays(1).ToString("D")).AddSeconds(-1);
                     break;
                 case "近七天":
                     // Going through "yyyy-MM-dd" keeps the date and sets the time to 00:00 on the
                     // day seven days back.
                     s_time= Convert.ToDateTime(DateTime.Now.AddDays(-7).ToString("yyyy-MM-dd"));
-                    e_time = Convert.ToDateTime(DateTime.Now.AddDays(1).ToString("D").ToString()).AddSeconds(-1);
+                    e_time = Convert.ToDateTime(DateTime.Now.AddDays(1).ToString("D")).AddSeconds(-1);
                     break;
                 case "近1个月":
                     s_time = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString("yyyy-MM-dd"));
                     // Ends one second before the next midnight, so items from today fall inside
                     // the last-month and last-three-months ranges.
-                    e_time = Convert.ToDateTime(DateTime.Now.AddDays(1).ToString("D").ToString()).AddSeconds(-1);
+                    e_time = Convert.ToDateTime(DateTime.Now.AddDays(1).ToString("D")).AddSeconds(-1);
                     break;
                 case "近3个月":
                     s_time = Convert.ToDateTime(DateTime.Now.AddMonths(-3).ToString("yyyy-MM-dd"));
-                    e_time = Convert.ToDateTime(DateTime.Now.AddDays(1).ToString("D").ToString()).AddSeconds(-1);
+                    e_time = Convert.ToDateTime(DateTime.Now.AddDays(1).ToString("D")).AddSeconds(-1);
                     break;
             }
             tradeViewModel.StartTime = s_time;

@@ -213,7 +213,7 @@ namespace QuataNo.ViewModels.DZBH
             this.StartTime = this.StartTime == DateTime.MinValue ? DateTime.Now.Date : this.StartTime;
             // Default end is one month ahead, cut to the date by the "D" format round trip and
             // moved back one second, so the range ends at 23:59:59 the day before that date.
-            this.EndTime = this.EndTime == DateTime.MinValue ? Convert.ToDateTime(DateTime.Now.AddMonths(1).ToString("D").ToString()).AddSeconds(-1) : this.EndTime;
+            this.EndTime = this.EndTime == DateTime.MinValue ? Convert.ToDateTime(DateTime.Now.AddMonths(1).ToString("D")).AddSeconds(-1) : this.EndTime;
             dynamic queryJson;
             // bCodeclass is sent only when set; -1 means no class filter, and the key is left out
             // of the query instead of being sent as -1.

@@ -50,14 +50,14 @@ namespace QuataNo.Views.BidOpen
                     foreach (var s in xlist.Split('|'))
                     {
                         slist.Add(s.Split(':')[0]);
-                        if (s.Split(':')[1].ToString().ToUpper().IndexOf("SUM") >= 0)
+                        if (s.Split(':')[1].ToUpper().IndexOf("SUM") >= 0)
                         {
-                            var dxx = objjk.BidTable.Rows[i][s.Split(':')[1].ToString()].ToString();
+                            var dxx = objjk.BidTable.Rows[i][s.Split(':')[1]].ToString();
                             sValuelist.Add(dxx.Contains("%") ? dxx : Convert.ToDouble(dxx).ToString("N2"));
                         }
                         else
                         {
-                            sValuelist.Add(objjk.BidTable.Rows[i][s.Split(':')[1].ToString()].ToString());
+                            sValuelist.Add(objjk.BidTable.Rows[i][s.Split(':')[1]].ToString());
                         }
                         blist.Add(true);
                         // Visible entries get row indexes 1, 2, 3… in order; padding entries all

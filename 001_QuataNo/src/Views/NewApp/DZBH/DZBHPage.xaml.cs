@@ -93,7 +93,7 @@ namespace QuataNo.Views.NewApp.DZBH
                 // midnight one month from today; minus one second makes it 23:59:59 of the
                 // previous day. Example: now 2024-03-15 14:20 gives end 2024-04-14 23:59:59. The
                 // parse depends on the current culture reading back its own "D" output.
-                now = Convert.ToDateTime(now.ToString("D").ToString());
+                now = Convert.ToDateTime(now.ToString("D"));
                 nowEnd =now.AddSeconds(-1);
             }
             // Start stays at the current time, so any other value leaves start equal to end.
