@@ -17,9 +17,7 @@ namespace QuataNo.Services.Http
             try
             {
                 string url = ConstValue.API_URL;
-                var t = this.PostAsync(url, param);
-                var t1 = await t;
-                wyApiResult = JsonConvert.DeserializeObject<WyApiResult>(t1);
+                wyApiResult = JsonConvert.DeserializeObject<WyApiResult>(await this.PostAsync(url, param));
             }
             catch (Exception e)
             {

@@ -340,8 +340,7 @@ namespace QuataNo.Services.Scan
             var url = ConstValue.REQUESTURLGGZY + "callback/encrypt";
             try
             {
-                var jsonObj = model;
-                var rtn = await new HttpService<QrspEncNtt>().PostAsync(url, JsonConvert.SerializeObject(jsonObj), "");
+                var rtn = await new HttpService<QrspEncNtt>().PostAsync(url, JsonConvert.SerializeObject(model), "");
 
                 result = JsonConvert.DeserializeObject<ApiRsltModel>(rtn) ?? result;
             }
@@ -359,8 +358,7 @@ namespace QuataNo.Services.Scan
             var url = ConstValue.REQUESTURLGGZY + "PrilaTro/DecryptCallback";
             try
             {
-                var jsonObj = model;
-                var rtn = await new HttpService<QrspDecNtt>().PostAsync(url, JsonConvert.SerializeObject(jsonObj), "");
+                var rtn = await new HttpService<QrspDecNtt>().PostAsync(url, JsonConvert.SerializeObject(model), "");
 
                 result = JsonConvert.DeserializeObject<ApiRsltModel>(rtn) ?? result;
             }

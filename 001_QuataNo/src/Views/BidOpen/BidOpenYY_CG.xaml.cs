@@ -69,7 +69,6 @@ namespace QuataNo.Views.BidOpen
             _queryModel.FileBody = PickedFile.DataArray;
             popupLayout.IsOpen = true;
 
-            var xxx = JsonConvert.SerializeObject(_queryModel);
             var res = await _service.setKBGCQuery(_queryModel);
             // Only status "100" counts as success; any other status shows the server's message.
             if (res.status != "100")

@@ -206,9 +206,8 @@ namespace QuataNo.Views.NewApp
                     {
                         var sUserResult = await _icertSdkServ.SetUser(_cuNtt.CertUserID);
                         var otpResult = await _icertSdkServ.Msa_SignP7(DateTime.Now.ToString(), _pin);
-                        var rslt = otpResult as OptResult;
                         var qrcode = JsonConvert.DeserializeObject<P7QRCodeNtt>(_qrNtt.qrCode);
-                        if (rslt.Result)
+                        if (otpResult.Result)
                         {
                             var checkResult = await _scanService.UserCheckAsync(_cuNtt.CertUserID);
                             if (checkResult.Code == 201)
@@ -221,7 +220,7 @@ namespace QuataNo.Views.NewApp
                                 {
                                     type = _qrNtt.dyStr,
                                     encrypttestSM2 = _qrNtt.optResult.Data,
-                                    encryptSerialNum = rslt.Data,
+                                    encryptSerialNum = otpResult.Data,
                                     projectId = qrcode.plainData.projectId,
                                     userguid = qrcode.plainData.username,
                                     encryptPubKey = _cuNtt.CertUserID,
@@ -257,17 +256,16 @@ namespace QuataNo.Views.NewApp
                         var sUserResult = await _icertSdkServ.SetUser(_cuNtt.CertUserID);
                         var qrcode = JsonConvert.DeserializeObject<P7QRCodeNtt>(_qrNtt.qrCode);
                         var decRslt = await _icertSdkServ.DecryptP7(qrcode.plainData.data,_pin);
-                        var decResultOK = decRslt as OptResult;
-                        if (decResultOK.Result)
+                        if (decRslt.Result)
                         {
                             var res = await _scanService.DecryptCallBack(new QrspDecNtt()
                             {
                                 uuid = _qrNtt.dyStr,
-                                decryptStr = decResultOK.Data,
+                                decryptStr = decRslt.Data,
                                 userGuid = _qrNtt.userId,
                                 projectId = qrcode.plainData.projectId
                             });
-                            ShowItoasMsg("扫码解密", decResultOK.Message);
+                            ShowItoasMsg("扫码解密", decRslt.Message);
                         }
                         else
                         {

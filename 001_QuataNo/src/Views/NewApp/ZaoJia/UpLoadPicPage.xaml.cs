@@ -128,15 +128,13 @@ namespace QuataNo.Views.NewApp.ZaoJia
             var action=await DisplayActionSheet("选择上传类型", "取消",null,
                 "拍摄照片","拍摄视频","相册照片","相册视频","上传附件" );
 
-            var photmessage = action;
-
             // Initialize must run before any of the CrossMedia capability checks in the helpers
             // below.
             await CrossMedia.Current.Initialize();
 
             // Cancel or dismissing the sheet yields "取消" or null, which matches no case, so
             // nothing is added.
-            switch (photmessage)
+            switch (action)
             {
                 case "拍摄照片":
                     await TakePhotoByCamera();
