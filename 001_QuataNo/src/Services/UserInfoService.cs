@@ -13,7 +13,7 @@ namespace QuataNo.Services
 {
     public class UserInfoService
     {
-        private UserInfoDAO dto = new UserInfoDAO();
+        private UserInfoDAO dao = new UserInfoDAO();
         private readonly CertUserService _certUsrServ = new CertUserService();
         private readonly LoginService _loginServ = new LoginService();
         private LoginEntity _loginNtt;
@@ -96,17 +96,17 @@ namespace QuataNo.Services
 
         public void Save(UserInfoEntity userInfo)
         {
-            dto.Save(userInfo);
+            dao.Save(userInfo);
         }
 
         public UserInfoEntity Get(string id)
         {
-            return dto.Get(id);
+            return dao.Get(id);
         }
 
         public IList<UserInfoEntity> GetList()
         {
-            return dto.GetList();
+            return dao.GetList();
         }
         /// <summary>
         /// 获取UserID对应的UserInfo
@@ -115,7 +115,7 @@ namespace QuataNo.Services
         /// <returns></returns>
         public IList<UserInfoEntity> GetList(string userId)
         {
-            return dto.GetList(userId);
+            return dao.GetList(userId);
         }
         
         /// <summary>
@@ -123,7 +123,7 @@ namespace QuataNo.Services
         /// </summary>
         public void DeleteAll()
         {
-            dto.DeleteAll();
+            dao.DeleteAll();
         }
 
     }

@@ -9,21 +9,21 @@ namespace QuataNo.Services
         /// <summary>
         /// Settings use the generic DAO directly, with no user filtering of their own.
         /// </summary>
-        private BaseDAO<UserSettingEntity> dto = new BaseDAO<UserSettingEntity>();
+        private BaseDAO<UserSettingEntity> dao = new BaseDAO<UserSettingEntity>();
 
         public void Save(UserSettingEntity userInfo)
         {
-            dto.Save(userInfo);
+            dao.Save(userInfo);
         }
 
         public UserSettingEntity Get(string id)
         {
-            return dto.Get(id);
+            return dao.Get(id);
         }
 
         public IList<UserSettingEntity> GetList()
         {
-            return dto.GetList();
+            return dao.GetList();
         }
 
         /// <summary>
@@ -31,7 +31,7 @@ namespace QuataNo.Services
         /// </summary>
         public void DeleteAll()
         {
-            dto.DeleteAll();
+            dao.DeleteAll();
         }
 
     }

@@ -80,12 +80,12 @@ namespace QuataNo.ViewModels
         /// 获取解密结果信息
         /// </summary>
         /// <returns></returns>
-        public async Task<XSDto> GetXsInfoAsync(int ststus)
+        public async Task<XSDto> GetXsInfoAsync(int status)
         {
             var info = await _service.GetXSCQStatusAsync(new BidXSCQModel()
             {
                 Pguid = _item.KeyGuid.ToString(),
-                Staus = ststus
+                Staus = status
 
             });
             // Only status "100" carries data, and any other status is treated as no data for the
@@ -101,9 +101,9 @@ namespace QuataNo.ViewModels
         /// This is a blocking wrapper that runs the async call on the thread pool and waits for its
         /// result.
         /// </summary>
-        public XSDto GetXsInfo(int ststus)
+        public XSDto GetXsInfo(int status)
         {
-            return Task.Run(() => GetXsInfoAsync(ststus)).Result;
+            return Task.Run(() => GetXsInfoAsync(status)).Result;
         }
         /// <summary>
         /// 检查服务器解密结果

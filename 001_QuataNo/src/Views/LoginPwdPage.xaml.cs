@@ -49,8 +49,8 @@ namespace QuataNo.Views
 
                 DependencyService.Get<IToast>().LongAlert(rs.ResultMessage);
 
-                BidOpenService ws = new BidOpenService();
-                await ws.SendUserMessage(new MessageInput() { UserGuid = _lgNtt?.AppUserKey, Text = rs.Result ? $"修改登陆密码成功" : $"修改登陆密码失败",
+                BidOpenService bidOpenServ = new BidOpenService();
+                await bidOpenServ.SendUserMessage(new MessageInput() { UserGuid = _lgNtt?.AppUserKey, Text = rs.Result ? $"修改登陆密码成功" : $"修改登陆密码失败",
                     MessageTitle = "修改登陆密码", MessageType = (int)MessageType.用户消息 });
                 if (!rs.Result)
                 {

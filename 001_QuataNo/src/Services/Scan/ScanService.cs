@@ -232,9 +232,9 @@ namespace QuataNo.Services.Scan
                     case "9":  // 本机签名
                     case "0": // 招投标
                         {
-                            var apibis = await new BidOpenService().UserAuthCallback(new { encryptstr = qrCode, userId= _cuNtt.CertUserID, type="0" });
-                            opt.Result = apibis.status == "100";
-                            opt.Message = apibis.message;
+                            var authCallbackResult = await new BidOpenService().UserAuthCallback(new { encryptstr = qrCode, userId= _cuNtt.CertUserID, type="0" });
+                            opt.Result = authCallbackResult.status == "100";
+                            opt.Message = authCallbackResult.message;
 
                         }
                         break;

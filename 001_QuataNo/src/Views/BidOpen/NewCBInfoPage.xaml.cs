@@ -30,14 +30,14 @@ namespace QuataNo.Views.BidOpen
             _bidOpenNtt = bmodel;
             _bidOpenDto = input;
             _tradeNtt = item;
-            var viewmodel = _service.GetCBFormData(bmodel);
-            var handlevalue = JsonConvert.DeserializeObject<List<CBViewManageAPIDTO>>(viewmodel.data.ToString());
+            var apiResult = _service.GetCBFormData(bmodel);
+            var cbList = JsonConvert.DeserializeObject<List<CBViewManageAPIDTO>>(apiResult.data.ToString());
             List<CorpInfoGroup> grps = new List<CorpInfoGroup>();
-            foreach (var objjk in handlevalue)
+            foreach (var cb in cbList)
             {
 
-                List<CorpInfo> lis = new List<CorpInfo>();
-                for (int i = 0; i < objjk.BidTable.Rows.Count; i++)
+                List<CorpInfo> corpList = new List<CorpInfo>();
+                for (int i = 0; i < cb.BidTable.Rows.Count; i++)
                 {
                     List<string> slist = new List<string>();
                     List<string> sValuelist = new List<string>();
@@ -45,19 +45,19 @@ namespace QuataNo.Views.BidOpen
                     List<int> rindex = new List<int>();
                     // Columnshow holds "label:column" pairs joined by '|'; every pair needs a
                     // colon, or the [1] index throws.
-                    var xlist = objjk.BidTable.Rows[i]["Columnshow"].ToString();
+                    var columnShow = cb.BidTable.Rows[i]["Columnshow"].ToString();
                     var count = 1;
-                    foreach (var s in xlist.Split('|'))
+                    foreach (var s in columnShow.Split('|'))
                     {
                         slist.Add(s.Split(':')[0]);
                         if (s.Split(':')[1].ToUpper().IndexOf("SUM") >= 0)
                         {
-                            var dxx = objjk.BidTable.Rows[i][s.Split(':')[1]].ToString();
-                            sValuelist.Add(dxx.Contains("%") ? dxx : Convert.ToDouble(dxx).ToString("N2"));
+                            var sumValue = cb.BidTable.Rows[i][s.Split(':')[1]].ToString();
+                            sValuelist.Add(sumValue.Contains("%") ? sumValue : Convert.ToDouble(sumValue).ToString("N2"));
                         }
                         else
                         {
-                            sValuelist.Add(objjk.BidTable.Rows[i][s.Split(':')[1]].ToString());
+                            sValuelist.Add(cb.BidTable.Rows[i][s.Split(':')[1]].ToString());
                         }
                         blist.Add(true);
                         // Visible entries get row indexes 1, 2, 3… in order; padding entries all
@@ -74,7 +74,7 @@ namespace QuataNo.Views.BidOpen
                         blist.Add(false);
                         rindex.Add(1);
                     }
-                    lis.Add(new CorpInfo()
+                    corpList.Add(new CorpInfo()
                     {
                         RowIndex = rindex.ToArray(),
                         HeaderShow = slist.ToArray(),
@@ -85,12 +85,12 @@ namespace QuataNo.Views.BidOpen
                 // A zero XS leaves the weighting out of the group title. The control price is
                 // always appended: with XS 1.2 and KZJ 1234.5, the title becomes
                 // "name(加权系数:1.2)(控制价:1,234.50)" under a culture that groups with commas.
-                if (objjk.XS != 0)
+                if (cb.XS != 0)
                 {
-                    objjk.bidName = objjk.bidName + "(加权系数:" + objjk.XS.ToString() + ")";
+                    cb.bidName = cb.bidName + "(加权系数:" + cb.XS.ToString() + ")";
                 }
-                objjk.bidName = objjk.bidName + "(控制价:" + objjk.KZJ.ToString("N2") + ")";
-                grps.Add(new CorpInfoGroup(objjk.bidName, lis));
+                cb.bidName = cb.bidName + "(控制价:" + cb.KZJ.ToString("N2") + ")";
+                grps.Add(new CorpInfoGroup(cb.bidName, corpList));
             }
 
             this.BindingContext = new GroupedCorpInfosViewModel(grps, input.ProjectName);

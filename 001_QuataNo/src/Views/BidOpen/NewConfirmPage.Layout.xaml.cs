@@ -11,7 +11,7 @@ namespace QuataNo.Views.BidOpen
         /// <summary>
         /// Only set in InitializeComponent; holds the header time text.
         /// </summary>
-        private Label tiemLabel;
+        private Label timeLabel;
         private Label lblStatusShow;
         private Label countLabel;
         private CollectionView collection;
@@ -74,13 +74,13 @@ namespace QuataNo.Views.BidOpen
             headerGrid.RowDefinitions.Add(new RowDefinition());
             headerGrid.RowDefinitions.Add(new RowDefinition());
 
-            tiemLabel = new Label
+            timeLabel = new Label
             {
                 FontSize = 20,
                 FontAttributes = FontAttributes.Bold,
-                StyleId = "tiemLabel"
+                StyleId = "timeLabel"
             };
-            headerGrid.Children.Add(tiemLabel);
+            headerGrid.Children.Add(timeLabel);
 
             lblStatusShow = new Label
             {

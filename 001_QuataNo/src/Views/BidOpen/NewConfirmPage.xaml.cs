@@ -188,7 +188,7 @@ namespace QuataNo.Views.BidOpen
                         {
                             Device.BeginInvokeOnMainThread(() =>
                             {
-                                tiemLabel.Text ="确认报价 倒计时";
+                                timeLabel.Text ="确认报价 倒计时";
                             });
                             var timeResult = await _service.GetServerTimeAsync();
                             var resultTime = _service.GetFlowId(_bidOpenNtt);
@@ -217,7 +217,7 @@ namespace QuataNo.Views.BidOpen
                         {
                             Device.BeginInvokeOnMainThread(() =>
                             {
-                                tiemLabel.Text = "";
+                                timeLabel.Text = "";
 
                                 lblBJConfirm.Text = " 报价已确认";
 

@@ -153,11 +153,11 @@ namespace QuataNo.Views.BidOpen
         /// <summary>
         /// Returns null whenever the server status is not "100".
         /// </summary>
-        public async Task<XSDto> GetXsInfo(int ststus)
+        public async Task<XSDto> GetXsInfo(int status)
         {
             BidXSCQModel model = new BidXSCQModel();
             model.Pguid = _tradeNtt.KeyGuid.ToString();
-            model.Staus = ststus;
+            model.Staus = status;
             ApiResult result = await _service.GetXSCQStatusAsync(model);
             if (result.status == "100")//完成
             {

@@ -72,10 +72,10 @@ namespace QuataNo.Views.NewApp
         private async void CertInfoCollection_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             _cuNtt = e.CurrentSelection.FirstOrDefault() as CertUserEntity;
-            var p7bRlt = await _icertServ.SetUser(_cuNtt.CertUserID);
+            var setUserResult = await _icertServ.SetUser(_cuNtt.CertUserID);
             // The PIN popup opens only after the certificate user is set and a certificate is
             // found on the device; otherwise the page closes.
-            if (p7bRlt.Result && _icertServ.CheckUserHasCert(_cuNtt.CertUserID) == true)
+            if (setUserResult.Result && _icertServ.CheckUserHasCert(_cuNtt.CertUserID) == true)
             {
                 Device.BeginInvokeOnMainThread(() =>
                 {

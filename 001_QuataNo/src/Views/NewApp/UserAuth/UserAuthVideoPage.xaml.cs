@@ -133,8 +133,8 @@ namespace QuataNo.Views.NewApp.UserAuth
                         IsAuthTime = DateTime.Now,
                     };
 
-                    var posre = await _lgService.LoginAuthPostApiAsync(authmodel);
-                    if (posre.Result)
+                    var authResult = await _lgService.LoginAuthPostApiAsync(authmodel);
+                    if (authResult.Result)
                     {
                         var lgservice = new Services.LoginService();
                         lgservice.LoginAuth(authmodel);
