@@ -23,20 +23,20 @@ namespace QuataNo.Services
         {
             // Every method here starts from a new result object, so a failure before the post
             // still returns a non-null value carrying only the error message.
-            ApiResult loginResult = new ApiResult();
+            ApiResult result = new ApiResult();
             try
             {
                 string url = ConstValue.REQUESTURLGGZY + $"kbapi/getProjectList";
                 // The result is replaced by whatever PostAsync returns. If that is null, the
                 // caller receives null.
-                loginResult = await PostAsync<ApiResult>(url, JsonConvert.SerializeObject(model));
+                result = await PostAsync<ApiResult>(url, JsonConvert.SerializeObject(model));
             }
             catch (Exception ex)
             {
                 // The exception detail is dropped. Callers only see this fixed text.
-                loginResult.message = "登录过程出现有异常";
+                result.message = "登录过程出现有异常";
             }
-            return loginResult;
+            return result;
         }
 
         /// <summary>

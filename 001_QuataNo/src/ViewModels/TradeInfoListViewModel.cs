@@ -261,7 +261,7 @@ namespace QuataNo.ViewModels
         {
             // The server expects pagination and queryJson as JSON strings nested inside the
             // request model.
-            BidOpenProjectModel back = new BidOpenProjectModel
+            BidOpenProjectModel model = new BidOpenProjectModel
             {
                 UserGuid = _lgNtt.UserGuid,
                 pagination = Newtonsoft.Json.JsonConvert.SerializeObject(new
@@ -273,7 +273,7 @@ namespace QuataNo.ViewModels
                 }),
                 queryJson = Newtonsoft.Json.JsonConvert.SerializeObject(queryJson)
             };
-            var result = await _service.GetProjectListAsync(back);
+            var result = await _service.GetProjectListAsync(model);
             return result;
 
         }

@@ -268,31 +268,31 @@ namespace QuataNo.Services.Scan
         /// 短码拼接  userid?uuid?单点页面文字
         /// </summary>
         /// <param name="qrstr"></param>
-        /// <param name="uId"></param>
-        /// <param name="t"></param>
-        /// <param name="qrinfo"></param>
-        private void SplitQRInfo(string qrstr, out string uId, out string t, out string qrinfo)
+        /// <param name="userId"></param>
+        /// <param name="dyStr"></param>
+        /// <param name="qrCode"></param>
+        private void SplitQRInfo(string qrstr, out string userId, out string dyStr, out string qrCode)
         {
-            uId = "";
-            t = "";
-            qrinfo = "";
+            userId = "";
+            dyStr = "";
+            qrCode = "";
             string[] clist = System.Text.RegularExpressions.Regex.Split(qrstr, "!!!");//截取获取三段数据
             if (qrstr != null)
             {
                 switch (System.Text.RegularExpressions.Regex.Matches(qrstr, "!!!").Count)
                 {
                     case 0:
-                        qrinfo = qrstr;//URL信息
+                        qrCode = qrstr;//URL信息
                         break;
                     case 1://userid + URl
-                        uId = clist[0] == null ? "" : clist[0];
-                        qrinfo = clist[1] == null ? "" : clist[1];
+                        userId = clist[0] == null ? "" : clist[0];
+                        qrCode = clist[1] == null ? "" : clist[1];
                         break;
                     case 2:
                     case 3:
-                        uId = clist[0] == null ? "" : clist[0];//usrid
-                        t = clist[1] == null ? "" : clist[1];//瘦码信息
-                        qrinfo = clist[2] == null ? "" : clist[2];//URL信息
+                        userId = clist[0] == null ? "" : clist[0];//usrid
+                        dyStr = clist[1] == null ? "" : clist[1];//瘦码信息
+                        qrCode = clist[2] == null ? "" : clist[2];//URL信息
                         break;
                     default:
                         break;

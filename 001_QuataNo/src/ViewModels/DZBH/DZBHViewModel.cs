@@ -266,7 +266,7 @@ namespace QuataNo.ViewModels.DZBH
         {
             // Pagination and query are each serialized to JSON strings inside the request model;
             // rows is the page size p, sorted by date_kp descending.
-            BidOpenProjectModel modl = new BidOpenProjectModel()
+            BidOpenProjectModel model = new BidOpenProjectModel()
             {
                 UserGuid = _lgNtt.UserGuid,
                 pagination = JsonConvert.SerializeObject(new
@@ -278,7 +278,7 @@ namespace QuataNo.ViewModels.DZBH
                 }),
                 queryJson = JsonConvert.SerializeObject(queryJson)
             };
-            var result = await this._service.GetProjectListAsync(modl);
+            var result = await this._service.GetProjectListAsync(model);
             return result;
         }
         private void AddItems(ObservableCollection<TradeInfoEntity> observableCollections)

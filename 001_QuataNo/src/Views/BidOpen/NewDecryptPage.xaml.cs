@@ -114,22 +114,22 @@ namespace QuataNo.Views.BidOpen
         {
             base.OnAppearing();
 
-            var input = await _service.GetServerTimeAsync();
+            var serverTime = await _service.GetServerTimeAsync();
             // When the flow-id call does not return status "100", the EndTime passed to the
             // constructor is used unchanged.
-            var input2 = _service.GetFlowId(_bidOpenNtt);
-            if(input2.status == "100")
+            var flowResult = _service.GetFlowId(_bidOpenNtt);
+            if(flowResult.status == "100")
             {
-                var j = JsonConvert.DeserializeObject<FlowStatusDto>(input2.data.ToString());
-                _bidOpenDto.EndTime = j.IstTime;
+                var flowStatus = JsonConvert.DeserializeObject<FlowStatusDto>(flowResult.data.ToString());
+                _bidOpenDto.EndTime = flowStatus.IstTime;
             }
             // Duration() makes the span non-negative; the check below still sets the countdown to
             // zero once the end time has passed. For example, an end of 10:05 with server time
             // 10:00 gives 5 minutes, while 10:00 against 10:05 gives 0.
-            TimeSpan timeSpan = ((DateTime)_bidOpenDto.EndTime).Subtract(Convert.ToDateTime(input.data)).Duration();
+            TimeSpan timeSpan = ((DateTime)_bidOpenDto.EndTime).Subtract(Convert.ToDateTime(serverTime.data)).Duration();
             long endTicks = 0;
             datePbStart = (DateTime)_bidOpenDto.DatePBStart;
-            if (_bidOpenDto.EndTime > Convert.ToDateTime(input.data))
+            if (_bidOpenDto.EndTime > Convert.ToDateTime(serverTime.data))
             {
                 endTicks = timeSpan.Ticks;
             }
@@ -156,12 +156,12 @@ namespace QuataNo.Views.BidOpen
             model.KeyValue = _bidOpenDto.FileId.Value.ToString();
             model.FlowId = 3;
             model.UserGuid = _bidOpenNtt.UserGuid;
-            var input = _service.getDecryptData(model);
-            if (input.data == null)
+            var decryptResult = _service.getDecryptData(model);
+            if (decryptResult.data == null)
             {
                 return null;
             }
-            return JsonConvert.DeserializeObject<h_TbFileStatusDTO>(input.data.ToString());
+            return JsonConvert.DeserializeObject<h_TbFileStatusDTO>(decryptResult.data.ToString());
         }
 
         /// <summary>
@@ -172,8 +172,8 @@ namespace QuataNo.Views.BidOpen
             // Polls flow 4, the next stage; status "100" there means opening has moved past
             // decryption.
             BidOpenModel m = new BidOpenModel() { ClassId = "5110", KeyValue = _bidOpenNtt.KeyValue, FlowId = 4, UserGuid=_bidOpenNtt.UserGuid };
-            var input1 = _service.GetFlowId(m);
-            if (input1.status == "100" && System.Threading.Interlocked.Exchange(ref _navigating, 1) == 0)
+            var flowResult = _service.GetFlowId(m);
+            if (flowResult.status == "100" && System.Threading.Interlocked.Exchange(ref _navigating, 1) == 0)
             {
                 // The timer is stopped before navigating so no later tick queues a second
                 // GoToDecrypt; a tick already running still continues below and may still update

@@ -89,8 +89,8 @@ namespace QuataNo.Views.MobileCA
             }
             // The SDK must have this user selected before the PIN enrollment, or the certificate
             // would be enrolled for whichever user it held last.
-            var result = await _icertSdkServ.SetUser(_certUserId);
-            if (!result.Result)
+            var setUserResult = await _icertSdkServ.SetUser(_certUserId);
+            if (!setUserResult.Result)
             {
                 _itoast.LongAlert("用户选择失败 当前用户ID:" + _icertSdkServ.GetCurrentUserID());
                 return;
@@ -114,17 +114,17 @@ namespace QuataNo.Views.MobileCA
             };
             // The server seal is created before enrollment, so a failed seal stops the download
             // without touching the local certificate store.
-            var result2 = await _cuHttpServ.CreateSealPost(createSealPost);
-            if (result2.Result && result2.Code == 200)
+            var sealResult = await _cuHttpServ.CreateSealPost(createSealPost);
+            if (sealResult.Result && sealResult.Code == 200)
             {
-                var result3 = await _icertSdkServ.EnrollCertWithPin(_safePin);
-                if (result3.Result)
+                var enrollResult = await _icertSdkServ.EnrollCertWithPin(_safePin);
+                if (enrollResult.Result)
                 {
                     _itoast.LongAlert("下载证书成功");
                     // The active certificate info is read back and cached locally before it is
                     // reported, and a failed read skips the report.
-                    var res4 = await ActAndSaveCertInfo();
-                    if (res4.Result)
+                    var certInfoResult = await ActAndSaveCertInfo();
+                    if (certInfoResult.Result)
                     {
                         var postData = new HttpBaseModel<SubmitData>
                         {
@@ -133,7 +133,7 @@ namespace QuataNo.Views.MobileCA
                             {
                                 OrderID = Guid.NewGuid().ToString(),
                                 CertUserID = _certUserId,
-                                CertInfos = JsonConvert.DeserializeObject<List<QRCertBean>>(res4.Data),
+                                CertInfos = JsonConvert.DeserializeObject<List<QRCertBean>>(certInfoResult.Data),
                                 APPUUID=_appDao.GetList().FirstOrDefault().AppUUID,
                                 UserGuid = App.Instance.LoginNtt.UserGuid,
                                 DeviceSn  = "",
@@ -144,14 +144,14 @@ namespace QuataNo.Views.MobileCA
                 }
                 else
                 {
-                    _itoast.LongAlert(result3.Message ?? "");
+                    _itoast.LongAlert(enrollResult.Message ?? "");
                 }
                 // The result message goes out whether enrollment succeeded or failed, as long as
                 // the seal was created; only a seal failure skips it.
                 BidOpenService bidServ = new BidOpenService();
                 await bidServ.SendUserMessage(new Models.BidOpenModel.MessageInput {
                     UserGuid = _loginNtt.AppUserKey,
-                    Text = result3.Result ? "下载证书成功" : "下载证书失败",
+                    Text = enrollResult.Result ? "下载证书成功" : "下载证书失败",
                     MessageTitle = "下载证书结果",
                     MessageType = (int)Models.BidOpenModel.MessageType.证书消息
                     }
@@ -165,7 +165,7 @@ namespace QuataNo.Views.MobileCA
                 // The button is re-enabled here because the click handler disabled it before
                 // starting the download.
                 downLoadBtn.IsEnabled = true;
-                _itoast.LongAlert(result2.Msg ?? "");
+                _itoast.LongAlert(sealResult.Msg ?? "");
             }
             popupLayout.IsOpen = false;
         }
@@ -181,18 +181,18 @@ namespace QuataNo.Views.MobileCA
             var setUser = await _icertSdkServ.SetUser(_certUserId);
             if (setUser.Result)
             {
-                var result2 = await _icertSdkServ.GetActiveCertInfo();
+                var certInfoResult = await _icertSdkServ.GetActiveCertInfo();
                 var certInfo = _certUserServ.GetCertInfoList(_certUserId).FirstOrDefault();
-                if (result2.Result && certInfo == null)
+                if (certInfoResult.Result && certInfo == null)
                 {
                     _certUserServ.SaveCertInfo(new CertInfoEntity
                     {
                         Id = Guid.NewGuid().ToString(),
                         CertUserID = _certUserId,
-                        QRCertBeanListStr = result2.Data
+                        QRCertBeanListStr = certInfoResult.Data
                     });
                 }
-                return result2;
+                return certInfoResult;
             }
             // On a failed user selection the result carries no data, which callers treat as an
             // empty list.
