@@ -18,9 +18,6 @@ namespace QuataNo.ViewModels
         #endregion
 
         #region Constructors
-        /// <summary>
-        /// The commands below use the literal 6, not this property.
-        /// </summary>
         public int PinLength { get; set; } = 6;
 
         public KeypadViewModel()
@@ -29,13 +26,13 @@ namespace QuataNo.ViewModels
             AddCharCommand = new Command<string>((key) =>
             {
                 // IsFinish is computed after the append, so it turns true on the sixth key.
-                if (this.inputString.Length < 6)
+                if (this.inputString.Length < PinLength)
                 {
                     this.InputString += key;
                     // A new list is assigned, so the DisplayTexts setter raises its notification.
                     DisplayTexts = new List<DisplayText>(DisplayTexts) { new DisplayText { Text = key } };
                 }
-                IsFinish = this.inputString.Length == 6;
+                IsFinish = this.inputString.Length == PinLength;
             });
             DeleteCharCommand = new Command(() =>
             {
