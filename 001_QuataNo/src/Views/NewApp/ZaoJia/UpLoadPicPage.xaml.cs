@@ -79,31 +79,31 @@ namespace QuataNo.Views.NewApp.ZaoJia
                 {
                     try
                     {
-                    popupLayout.IsOpen = true;
-                    const string url = "http://erp.example/portal/api/v1/Gczj/UploadBinary";
+                        popupLayout.IsOpen = true;
+                        const string url = "http://erp.example/portal/api/v1/Gczj/UploadBinary";
 
-                    foreach (var temp in mediaNodes)
-                    {
-                        // Json.NET writes the FileBody byte array as a base64 string, so each
-                        // request body is about a third larger than the file itself.
-                        var content = JsonConvert.SerializeObject(new
+                        foreach (var temp in mediaNodes)
                         {
+                            // Json.NET writes the FileBody byte array as a base64 string, so each
+                            // request body is about a third larger than the file itself.
+                            var content = JsonConvert.SerializeObject(new
+                            {
 
-                            Remark = richText.Text,
-                            Name = temp.FileName,
-                            TenderId = temp.Id, 
-                            FileBody = temp.FileBody,
+                                Remark = richText.Text,
+                                Name = temp.FileName,
+                                TenderId = temp.Id, 
+                                FileBody = temp.FileBody,
 
-                        });
+                            });
 
                         
-                        var json = await new HttpService<object>().PostAsync(url, content, "");
-                        var result = JsonConvert.DeserializeObject<TempResponse>(json);
-                    }
+                            var json = await new HttpService<object>().PostAsync(url, content, "");
+                            var result = JsonConvert.DeserializeObject<TempResponse>(json);
+                        }
 
-                    popupLayout.IsOpen = false;
-                    _itoast.LongAlert("上传成功");
-                    await Navigation.PopAsync();
+                        popupLayout.IsOpen = false;
+                        _itoast.LongAlert("上传成功");
+                        await Navigation.PopAsync();
                     }
                     catch (Exception)
                     {
@@ -174,15 +174,15 @@ namespace QuataNo.Views.NewApp.ZaoJia
                     stream.Seek(0, SeekOrigin.Begin);
                     Device.BeginInvokeOnMainThread(() =>
                     {
-                    mediaNodes.Add(new MediaNode
-                    {
-                        Id = node.Id,
-                        ImgSource = file.Path,
-                        FilePath = file.Path,
-                        FileBody = bytes,
-                        FileName = $"{node.Id}.png",
-                    });
-                    picViewModel.MediaNodes = mediaNodes;
+                        mediaNodes.Add(new MediaNode
+                        {
+                            Id = node.Id,
+                            ImgSource = file.Path,
+                            FilePath = file.Path,
+                            FileBody = bytes,
+                            FileName = $"{node.Id}.png",
+                        });
+                        picViewModel.MediaNodes = mediaNodes;
                     });
                 }
             });
@@ -204,16 +204,16 @@ namespace QuataNo.Views.NewApp.ZaoJia
 
                 Device.BeginInvokeOnMainThread(() =>
                 {
-                mediaNodes.Add(new MediaNode
-                {
-                    Id = node.Id,
-                    ImgSource = "videoNode.jpg",
-                    FilePath = video.Path,
-                    FileBody = bytes,
-                    FileName = $"{node.Id}.mp4",
-                    IsVideo = true,
-                });
-                picViewModel.MediaNodes = mediaNodes;
+                    mediaNodes.Add(new MediaNode
+                    {
+                        Id = node.Id,
+                        ImgSource = "videoNode.jpg",
+                        FilePath = video.Path,
+                        FileBody = bytes,
+                        FileName = $"{node.Id}.mp4",
+                        IsVideo = true,
+                    });
+                    picViewModel.MediaNodes = mediaNodes;
                 });
             });
         }
