@@ -26,15 +26,15 @@ namespace QuataNo.Views
 		private BidOpenModel _input;
 		private bool isPay = false;
 		private Syncfusion.XForms.Buttons.SfButton btn;
-		public WebViewCommonPage(BidOpenAPIDTO _input)
+		public WebViewCommonPage(BidOpenAPIDTO bidOpenDto)
 		{
 			InitializeComponent();
-			_input.Title = "签到凭证";
-			this.BindingContext = _input;
+			bidOpenDto.Title = "签到凭证";
+			this.BindingContext = bidOpenDto;
 			HtmlWebViewSource htmlSource = new HtmlWebViewSource();
 
 			var cookies = new System.Net.CookieContainer();
-			Uri uri = new Uri((ConstValue.REQUESTURLGGZY.TrimEnd('/')) + "/Content/web/viewer.html?file=/App/api" + _input.SignPZ, UriKind.RelativeOrAbsolute);
+			Uri uri = new Uri((ConstValue.REQUESTURLGGZY.TrimEnd('/')) + "/Content/web/viewer.html?file=/App/api" + bidOpenDto.SignPZ, UriKind.RelativeOrAbsolute);
 			var cookie = new Cookie
 			{
 				Name = "XamarinCookie",
