@@ -345,7 +345,10 @@ namespace Launcher
                 .Invoke(activity, new object[] { intent });
         }
 
-        /// <summary>The camera sees TEXT as a QR code: an 8-bit grey frame handed to the page that previews frames.</summary>
+        /// <summary>
+        /// The camera sees TEXT as a QR code: 8-bit grey frames handed to the page that previews frames, one for each
+        /// quarter turn of the phone (a few codes are read in one turn only; the page ignores frames once it has read one).
+        /// </summary>
         static void Scan(string text)
         {
             var target = screen.Visible().AsEnumerable().Reverse().Select(p => (Page: p, Method: p.GetType().GetMethod("OnPreviewFrame", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { typeof(byte[]), typeof(int), typeof(int) }, null)))
@@ -356,15 +359,20 @@ namespace Launcher
             }
             var hints = new Dictionary<ZXing.EncodeHintType, object> { [ZXing.EncodeHintType.CHARACTER_SET] = "UTF-8", [ZXing.EncodeHintType.MARGIN] = 4 };
             var matrix = new QRCodeWriter().encode(text, ZXing.BarcodeFormat.QR_CODE, 480, 480, hints);
-            var frame = new byte[matrix.Width * matrix.Height];
-            for (int y = 0; y < matrix.Height; y++)
+            int size = matrix.Width;
+            for (int turn = 0; turn < 4; turn++)
             {
-                for (int x = 0; x < matrix.Width; x++)
+                var frame = new byte[size * size];
+                for (int y = 0; y < size; y++)
                 {
-                    frame[y * matrix.Width + x] = matrix[x, y] ? (byte)0 : (byte)255;
+                    for (int x = 0; x < size; x++)
+                    {
+                        var (mx, my) = turn switch { 0 => (x, y), 1 => (y, size - 1 - x), 2 => (size - 1 - x, size - 1 - y), _ => (size - 1 - y, x) };
+                        frame[y * size + x] = matrix[mx, my] ? (byte)0 : (byte)255;
+                    }
                 }
+                target.Method.Invoke(target.Page, new object[] { frame, size, size });
             }
-            target.Method.Invoke(target.Page, new object[] { frame, matrix.Width, matrix.Height });
         }
     }
 }
