@@ -1,8 +1,8 @@
 // Stand-in for the platform's servers as the app sees them: one port on 127.0.0.1 that answers
 // every base URL (app API, trading centre, short URLs, cost host, guarantee host, SMS gateway),
 // the websocket, and an HTTP proxy (absolute-form requests, CONNECT tunnelled to itself; CONNECT
-// host:443 to an HTTPS endpoint whose self-signed certificate for the trading centre's https host
-// is written as PEM to $QUATANO_CERT, default data/server.pem, for the phone to trust).
+// host:443 to an HTTPS endpoint whose self-signed certificate for the https hosts, the trading
+// centre's and the cost host's, is written as PEM to $QUATANO_CERT, default data/server.pem, for the phone to trust).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -113,7 +113,7 @@ namespace Server
                 MapUsers();
                 MapCost();
             }
-            var cert = Certificate("trading.example");
+            var cert = Certificate("trading.example", "erp.example");
             var certFile = Environment.GetEnvironmentVariable("QUATANO_CERT") ?? Path.Combine(dir, "server.pem");
             File.WriteAllText(certFile, cert.ExportCertificatePem() + "\n");
             var builder = WebApplication.CreateBuilder(new WebApplicationOptions { ContentRootPath = AppContext.BaseDirectory });
@@ -142,13 +142,16 @@ namespace Server
 
         public static string LastSmsCode(string phone) => Current?.LastSms(phone);
 
-        // A self-signed certificate (RSA 2048, SHA-256) for the host, named in its subjectAltName.
-        static X509Certificate2 Certificate(string name)
+        // A self-signed certificate (RSA 2048, SHA-256) for the hosts, each named in its subjectAltName.
+        static X509Certificate2 Certificate(params string[] names)
         {
             using var rsa = RSA.Create(2048);
-            var req = new CertificateRequest("CN=" + name, rsa, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+            var req = new CertificateRequest("CN=" + names[0], rsa, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
             var san = new SubjectAlternativeNameBuilder();
-            san.AddDnsName(name);
+            foreach (var name in names)
+            {
+                san.AddDnsName(name);
+            }
             req.CertificateExtensions.Add(san.Build());
             return req.CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddYears(1));
         }

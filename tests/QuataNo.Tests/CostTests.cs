@@ -98,6 +98,15 @@ namespace QuataNo.Tests
                 Assert.Equal("1001.png", (string)stored["FileName"]);
                 Assert.Equal(bytes, File.ReadAllBytes(Path.Combine(S.DataDir, "uploads", (string)stored["File"])));
                 phone.Has("== ZJActivityInfoPage");
+                File.WriteAllBytes(picture, new byte[0]); // a photo the camera left empty: the platform stores nothing
+                phone.Tap("沥青混凝土面层");
+                phone.Tap("上传");
+                phone.Tap("◉");
+                phone.Answer("相册照片");
+                phone.Do("file " + picture);
+                phone.Tap("提交");
+                phone.Has("上传失败");
+                Assert.Contains("== UpLoadPicPage", phone.Screen);
             }
             finally
             {

@@ -196,7 +196,7 @@ namespace QuataNo.Services.Http
         public async Task<ProjResult<ProjNode>> GetMyProjectsNode(string idCard)
         {
             ProjResult<ProjNode> result = new ProjResult<ProjNode>();
-            string url = "http://erp.example/qdgczjdsj/api/v2/Gczj/GetMyProjects?idCard=" + idCard;
+            string url = "https://erp.example/qdgczjdsj/api/v2/Gczj/GetMyProjects?idCard=" + Uri.EscapeDataString(idCard ?? "");
             try
             {
 

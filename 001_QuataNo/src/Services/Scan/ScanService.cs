@@ -411,7 +411,7 @@ namespace QuataNo.Services.Scan
         public async Task<object> ZJShareAsync(string qrcode, dynamic obj)
         {
             object rtn = new { code = 100 };
-            var url = "http://erp.example/Workstation/ShareCallback?qrcode=" + Uri.EscapeDataString(qrcode ?? "");
+            var url = "https://erp.example/Workstation/ShareCallback?qrcode=" + Uri.EscapeDataString(qrcode ?? "");
             try
             {
                 var s = await new HttpService<object>().PostAsync(url, JsonConvert.SerializeObject(obj), "");

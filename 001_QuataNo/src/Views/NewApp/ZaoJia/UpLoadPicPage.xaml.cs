@@ -68,8 +68,10 @@ namespace QuataNo.Views.NewApp.ZaoJia
 
         /// <summary>
         /// Sends one POST per media node, in collection order, and every request carries the same
-        /// remark text. The busy popup opens before the first request and closes only after the
-        /// last one. With an empty list, only a notice is shown and nothing is sent.
+        /// remark text. The busy popup opens before the first request and closes after the last
+        /// one, or at the first one the server does not answer with code "200", which stops the
+        /// upload and keeps the page open. With an empty list, only a notice is shown and nothing
+        /// is sent.
         /// </summary>
         private void OnSubmitBtnClicked(object sender, EventArgs e)
         {
@@ -80,7 +82,7 @@ namespace QuataNo.Views.NewApp.ZaoJia
                     try
                     {
                         popupLayout.IsOpen = true;
-                        const string url = "http://erp.example/portal/api/v1/Gczj/UploadBinary";
+                        const string url = "https://erp.example/portal/api/v1/Gczj/UploadBinary";
 
                         foreach (var temp in mediaNodes)
                         {
@@ -99,6 +101,12 @@ namespace QuataNo.Views.NewApp.ZaoJia
                         
                             var json = await new HttpService<object>().PostAsync(url, content, "");
                             var result = JsonConvert.DeserializeObject<TempResponse>(json);
+                            if (result?.code != "200")
+                            {
+                                popupLayout.IsOpen = false;
+                                _itoast.LongAlert("上传失败");
+                                return;
+                            }
                         }
 
                         popupLayout.IsOpen = false;
