@@ -75,8 +75,8 @@ namespace QuataNo.Views.BidOpen
             var bid =(BidInfoModel) e.AddedItems.FirstOrDefault();
             ApiResult result=await _service.CheckBidStatus(_item.loginEntity.UserGuid, bid.BidGuid,_item.loginEntity.DogId);
             // A true result means the sub-package was voided; the toast is shown and navigation
-            // stops.
-            if ((bool)result.data)
+            // stops. A failed call has no data, which counts as not voided.
+            if (Convert.ToBoolean(result.data))
             {
                 DependencyService.Get<IToast>().LongAlert("已废标,无法进入多轮报价环节");
                 return;

@@ -139,6 +139,8 @@ namespace QuataNo.Views.BidOpen
         {
             base.OnAppearing();
             confirmBtn.IsEnabled = true;
+            // OnDisappearing stops the polling; it starts again each time the page is shown.
+            t.Start();
             var timeResult = await _service.GetServerTimeAsync();
             var resultTime = _service.GetFlowId(_bidOpenNtt);
 
@@ -192,6 +194,10 @@ namespace QuataNo.Views.BidOpen
                             });
                             var timeResult = await _service.GetServerTimeAsync();
                             var resultTime = _service.GetFlowId(_bidOpenNtt);
+                            if (resultTime.status != "100")
+                            {
+                                return;
+                            }
                             var flowDto = JsonConvert.DeserializeObject<FlowStatusDto>(resultTime.data.ToString());
 
                             // The deadline is checked against server time, not the device clock,
@@ -249,7 +255,7 @@ namespace QuataNo.Views.BidOpen
         protected async void OnConfirmButtonClicked(object sender, EventArgs e)
         {
             // Disabled until the request finishes, to avoid a second signature on a double tap.
-            // OnAppearing enables it again.
+            // A failed request enables it again, and so does OnAppearing.
             confirmBtn.IsEnabled = false;
 
             try
@@ -271,11 +277,13 @@ namespace QuataNo.Views.BidOpen
                 }
                 else
                 {
+                    confirmBtn.IsEnabled = true;
                     DependencyService.Get<IToast>().LongAlert(apiResult.message);
                 }
             }
             catch(Exception ex)
             {
+                confirmBtn.IsEnabled = true;
                 DependencyService.Get<IToast>().LongAlert(ex.Message);
             }
         }

@@ -146,18 +146,20 @@ namespace QuataNo.Views.BidOpen.DLBJ
         /// <param name="e"></param>
         private async void DetectDlbjMXInfo(object sender, System.Timers.ElapsedEventArgs e)
         {
-            if ((Boolean)(await _service.CheckDLBJStartStatus(_lgNtt.UserGuid, _bidInfo.BidGuid, _lgNtt.DogId)).data)
+            // A failed call has no data, which counts as not started.
+            if (Convert.ToBoolean((await _service.CheckDLBJStartStatus(_lgNtt.UserGuid, _bidInfo.BidGuid, _lgNtt.DogId)).data))
             {
-                // The 2-second timer is disabled as soon as bidding has started and is never
-                // re-enabled in this method, so only one fetch of the current round happens after
-                // the start.
+                // The 2-second timer is disabled while the current round is fetched and enabled
+                // again afterwards, so later rounds are found too.
                 _timer.Enabled = false;
                 ApiResult result = await _service.GetCurRoundInfo(_lgNtt.UserGuid, _bidInfo.BidGuid, _lgNtt.DogId);
-               DlbjEntity curNtt = JsonConvert.DeserializeObject<List<DlbjEntity>>(result.data.ToString()).FirstOrDefault();
+               DlbjEntity curNtt = JsonConvert.DeserializeObject<List<DlbjEntity>>(result.data?.ToString() ?? "[]").FirstOrDefault();
                 Device.BeginInvokeOnMainThread(() =>
                 {
                     //服务器轮次与原来轮次不同，则刷新
-                    if (dlbjNtts.OrderBy(d => d.RoundTime).Last().RoundTime != curNtt.RoundTime)
+                    // curNtt is null when no round is running, and the list is empty until a
+                    // round has finished.
+                    if (curNtt != null && dlbjNtts.OrderBy(d => d.RoundTime).LastOrDefault()?.RoundTime != curNtt.RoundTime)
                     {
                         popupLayout.IsOpen = true;
                         curNtt.IsVisible = true;
@@ -170,10 +172,11 @@ namespace QuataNo.Views.BidOpen.DLBJ
                         BingListSource();
                     }
                 });
+                _timer.Enabled = true;
             }
             else
             {
-                titleLabel.Text = "等待新一轮报价开始 ··· ";
+                Device.BeginInvokeOnMainThread(() => titleLabel.Text = "等待新一轮报价开始 ··· ");
             }
         }
 
@@ -188,7 +191,7 @@ namespace QuataNo.Views.BidOpen.DLBJ
             if(bidstatus.status=="100" && (bool)bidstatus.data)
             {
                 StopTimer(_timer);
-                titleLabel.Text = "已废标,无法进入多轮报价环节";
+                Device.BeginInvokeOnMainThread(() => titleLabel.Text = "已废标,无法进入多轮报价环节");
                 return;
             }
             var result = await _service.CheckDLBJFlowStatus(_lgNtt.UserGuid, _bidInfo.BidGuid, _lgNtt.DogId);
@@ -215,8 +218,11 @@ namespace QuataNo.Views.BidOpen.DLBJ
                     break;
                 case "2"://can't submite now  ，报价已结束
                     StopTimer(_timer);
-                    titleLabel.Text = "多轮报价环节已经结束！";
-                    DependencyService.Get<IToast>().LongAlert("多轮报价环节已经结束！");
+                    Device.BeginInvokeOnMainThread(() =>
+                    {
+                        titleLabel.Text = "多轮报价环节已经结束！";
+                        DependencyService.Get<IToast>().LongAlert("多轮报价环节已经结束！");
+                    });
                     break;
                 // "0" and any unknown value leave the current timer running, so polling goes on at
                 // the same rate.
@@ -226,8 +232,11 @@ namespace QuataNo.Views.BidOpen.DLBJ
                 case "-1"://没有找到对应页目
                 case "-2"://出现异常
                     StopTimer(_timer);
-                    DependencyService.Get<IToast>().LongAlert("多轮报价环节出现异常，请重新进入分包！");
-                    await Navigation.PopAsync();//返回
+                    Device.BeginInvokeOnMainThread(async () =>
+                    {
+                        DependencyService.Get<IToast>().LongAlert("多轮报价环节出现异常，请重新进入分包！");
+                        await Navigation.PopAsync();//返回
+                    });
                   
                     break;
             }
