@@ -18,12 +18,12 @@ namespace QuataNo
             try
             {
                     INotificationManager notificationManager = DependencyService.Get<INotificationManager>();
-                    // The handler parses the data captured from this call rather than anything
-                    // from the received event.
+                    // The handler parses the data of the received notification, not the data of
+                    // this call: one handler stays attached for every notification sent so far.
                     notificationManager.NotificationReceived -= receivedHandler;
                     receivedHandler = (sender, eventArgs) =>
                     {
-                        Messages messages = JsonConvert.DeserializeObject<Messages>(data);
+                        Messages messages = JsonConvert.DeserializeObject<Messages>(((NotificationEventArgs)eventArgs).Data);
                         var notificationEventArgs = (NotificationEventArgs)eventArgs;
                         // Only bid-evaluation notices navigate; every notification still gets a
                         // toast.

@@ -17,8 +17,10 @@ namespace QuataNo.Services
         /// <returns></returns>
         public OptRslt AppCorpSave(List<UsrCorpEntity> corps)
         {
-            // The table is cleared before the try block, so an exception from the delete reaches
-            // the caller instead of coming back as a failed OptRslt.
+            // The table is read and cleared before the try block, so an exception from either
+            // reaches the caller instead of coming back as a failed OptRslt. The rows read here
+            // let a company that is stored already keep its Id and IsDefault.
+            IList<AppCorpEntity> oldCorps = GetList();
             if (!dao.NoExist())
             {
                 dao.DeleteAll();
@@ -34,7 +36,6 @@ namespace QuataNo.Services
                     return rslt;
                 }
 
-                IList<AppCorpEntity> oldCorps = GetList();
                 foreach (var corp in corps)
                 {
                     AppCorpEntity ce = oldCorps.Where((c) => c.UserGuid == corp.UserGuid).FirstOrDefault();

@@ -752,10 +752,6 @@ namespace QuataNo.Services
             try 
             {
                 string url = ConstValue.REQUESTURLGGZY + "FlySMQ/GuaranteeApply";
-                // The address built on the line above is replaced here, so this request never goes
-                // to the ConstValue.REQUESTURLGGZY base. Changing the base constant has no effect
-                // on this call.
-                url = "http://203.0.113.10:91/bxtapi/api/FlySMQ/GuaranteeApply";
                 JObject sendObj = new JObject();
                 sendObj["Data"] = new JObject();
                 // The key is sent exactly as written, "PorjectBidId", nested under "Data".

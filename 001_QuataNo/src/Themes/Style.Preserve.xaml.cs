@@ -7,7 +7,6 @@ using RoundButton = Xamarin.Forms.Button;
 namespace QuataNo.Themes
 {
     [Preserve(AllMembers = true)]
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Style : ResourceDictionary
     {
     }

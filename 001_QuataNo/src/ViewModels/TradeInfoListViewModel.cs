@@ -34,7 +34,7 @@ namespace QuataNo.ViewModels
         private bool _iskb;
         /// <summary>
         /// 1 selects the current listing and 2 selects the history listing. The value is set by
-        /// KbingCommand and KbHistoryCommand.
+        /// KbingCommand and KbHistoryCommand and sent in the query.
         /// </summary>
         private int _flag = 1; 
         public int _isAll;
@@ -226,8 +226,8 @@ namespace QuataNo.ViewModels
             // An unset end time becomes the end of today, one second before the next midnight.
             // For example, a call on the 5th gives 23:59:59 on the 5th.
             EndTime = EndTime == DateTime.MinValue ? DateTime.Now.Date.AddDays(1).AddSeconds(-1) : EndTime;
-            var query = bCodeclass != -1 ? new { StartTime, EndTime, SearchText, _isAll, bCodeclass } :
-                                      new { StartTime, EndTime, SearchText, _isAll } as dynamic;
+            var query = bCodeclass != -1 ? new { StartTime, EndTime, SearchText, _isAll, _flag, bCodeclass } :
+                                      new { StartTime, EndTime, SearchText, _isAll, _flag } as dynamic;
             var result = await InitProListAsync(query);
             if (result.data!=null)
             {

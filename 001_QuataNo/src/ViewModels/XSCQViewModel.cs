@@ -106,6 +106,14 @@ namespace QuataNo.ViewModels
             return Task.Run(() => GetXsInfoAsync(status)).Result;
         }
         /// <summary>
+        /// 停止定时器
+        /// </summary>
+        public void StopTimer()
+        {
+            t?.Stop();
+            t2?.Stop();
+        }
+        /// <summary>
         /// 检查服务器解密结果
         /// </summary>
         public async void checkParam(object source, ElapsedEventArgs e)
@@ -127,10 +135,10 @@ namespace QuataNo.ViewModels
             //解密状态为1，解密中
             var param1 = await GetXsInfoAsync(1);
             // Status 1 restarts the flicker timer if it was stopped and refreshes the candidate
-            // list every second.
+            // list every second, unless StopTimer has stopped the polling meanwhile.
             if (param1 != null)
             {
-                if (!t.Enabled)
+                if (!t.Enabled && t2.Enabled)
                 {
                     t.Start();
                 }
@@ -151,6 +159,7 @@ namespace QuataNo.ViewModels
                 {
                     t.Stop();
                 }
+                t2.Stop();
                 XSEntity.IsProcessShow = false;
                 XSEntity.IsResultShow = true;
                 // Result is a fraction scaled to four digits and then split as two digits, a dot

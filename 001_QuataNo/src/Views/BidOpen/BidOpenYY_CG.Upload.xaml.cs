@@ -88,6 +88,16 @@ namespace QuataNo.Views.BidOpen
                     // The extension is kept as picked; only the base name goes through
                     // GetFixedFileName, so the length limit never counts the extension.
                     string result = GetFixedFileName(Path.GetFileNameWithoutExtension(fileSource)) + Path.GetExtension(fileSource);
+                    // This check runs before anything touches the picked file, so a rejected file
+                    // stays as it is. It is case-insensitive, and only .doc, .docx and .pdf pass.
+                    var isSecondType = !(Path.GetExtension(res.FileName).ToLower().Equals(".doc") ||
+                                          Path.GetExtension(res.FileName).ToLower().Equals(".docx") ||
+                                          Path.GetExtension(res.FileName).ToLower().Equals(".pdf"));
+                    if (isSecondType)
+                    {
+                        ToastNotification.ShowError("请选择合法文件");
+                        return;
+                    }
                     var isTencentSource = Path.GetExtension(res.FilePath).Equals(".gba") ||
                                           Path.GetExtension(res.FilePath).Equals(".gbx") ||
                                           Path.GetExtension(res.FilePath).Equals(".obb");
@@ -104,16 +114,6 @@ namespace QuataNo.Views.BidOpen
                         res.FilePath = filePath;
                     }
 
-                    // This check reads res.FileName, not the possibly rewritten FilePath. It is
-                    // case-insensitive, and only .doc, .docx and .pdf pass.
-                    var isSecondType = !(Path.GetExtension(res.FileName).ToLower().Equals(".doc") ||
-                                          Path.GetExtension(res.FileName).ToLower().Equals(".docx") ||
-                                          Path.GetExtension(res.FileName).ToLower().Equals(".pdf"));
-                    if (isSecondType)
-                    {
-                        ToastNotification.ShowError("请选择合法文件");
-                        return;
-                    }
                     var bms = await viewModel.UploadFileNew(res);
                     // If the path has no '/', LastIndexOf gives -1 and the whole path is shown.
                     FileText.Text = res.FilePath.Substring(res.FilePath.LastIndexOf("/") + 1);

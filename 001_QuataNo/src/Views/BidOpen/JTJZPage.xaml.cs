@@ -44,7 +44,6 @@ this.InitializeComponent ();
                 if (FlowModel.IstTime > Convert.ToDateTime(Time.data)) {
                     Ticks = Retval.Ticks;
                 }
-                Ticks = 10000000000;                                                                   //测试代码
                 var pageModelList = new List<Models.BidOpenModel.CountDownViewModel>
                 {
                     new Models.BidOpenModel.CountDownViewModel(Ticks, "开标记录", null),

@@ -228,6 +228,8 @@ namespace QuataNo.Views.BidOpen
             {
                 t.Stop();
             }
+            // OnAppearing makes a new view model, whose timers start again.
+            xsmodel.StopTimer();
         }
 
         private void OnIDClicked(object sender, System.EventArgs e)
