@@ -2,7 +2,8 @@
 // every base URL (app API, trading centre, short URLs, cost host, guarantee host, SMS gateway),
 // the websocket, and an HTTP proxy (absolute-form requests, CONNECT tunnelled to itself; CONNECT
 // host:443 to an HTTPS endpoint whose self-signed certificate for the https hosts, the trading
-// centre's and the cost host's, is written as PEM to $QUATANO_CERT, default data/server.pem, for the phone to trust).
+// centre's and the cost host's, is written as PEM to $QUATANO_CERT, default data/server.pem, for
+// the phone to trust).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
