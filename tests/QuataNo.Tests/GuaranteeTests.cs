@@ -73,9 +73,9 @@ namespace QuataNo.Tests
             JObject apply;
             lock (S)
             {
-                apply = S.Records.Last(r => (string)r["Kind"] == "保函申请" && (string)r["ProductNo"] == "PICC-QD-01");
+                apply = S.Records.Single(r => (string)r["Kind"] == "保函申请" && url.Contains("/FlySMQ/BHOrder/" + r["Id"]));
             }
-            Assert.Contains("/FlySMQ/BHOrder/" + apply["Id"], url);
+            Assert.Equal("PICC-QD-01", (string)apply["ProductNo"]);
             Assert.Equal("青岛海川建设集团有限公司", (string)apply["CorpName"]);
             Assert.Equal("101", (string)apply["Guarantee"]["ProjectBidId"]);
         }
