@@ -5,7 +5,11 @@ using Xunit;
 
 namespace QuataNo.Tests
 {
-    /// <summary>Jobs 1, 3–5: launch, SMS login, home dashboard, region.</summary>
+    /// <summary>
+    /// Jobs 1, 3–5: launch, SMS login, home dashboard, region. Job 5 enters 海尔路, whose flow BidOpenTests
+    /// set, so the two take turns.
+    /// </summary>
+    [Collection("hall")]
     public class StartTests
     {
         [Fact]
