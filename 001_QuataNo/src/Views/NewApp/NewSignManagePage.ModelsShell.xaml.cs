@@ -9,7 +9,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuataNo.Views.NewApp
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class NewSignManagePage : ContentPage
     {
     }

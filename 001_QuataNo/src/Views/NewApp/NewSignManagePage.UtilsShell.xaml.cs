@@ -7,7 +7,6 @@ using QuataNo.Utils.Configs;
 
 namespace QuataNo.Views.NewApp
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class NewSignManagePage : ContentPage
     {
     }
